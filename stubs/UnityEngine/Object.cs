@@ -1,0 +1,271 @@
+// Stand-in for the Unity engine's object model (UnityEngine.Object, GameObject, Component,
+// Behaviour, MonoBehaviour): a plain scene of objects kept in memory, messages sent by reflection
+// and coroutines stepped once a frame. Nothing is rendered. The host (Engine) runs the frames.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class Object
+	{
+		internal bool destroyed;
+		string objectName = "";
+		public virtual string name { get { return objectName; } set { objectName = value; } }
+
+		public static bool operator ==(Object a, Object b)
+		{
+			bool aNull = (object)a == null || a.destroyed, bNull = (object)b == null || b.destroyed;
+			if (aNull || bNull) return aNull && bNull;
+			return ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public static implicit operator bool(Object o) { return o != null; }
+		public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
+		public override int GetHashCode() { return base.GetHashCode(); }
+		public override string ToString() { return name; }
+
+		public static Object Instantiate(Object original)
+		{
+			if (original is GameObject go) return go.Clone(null);
+			if (original is Component c) return c.gameObject.Clone(null).components[c.gameObject.components.IndexOf(c)];
+			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
+			return original;
+		}
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			Object copy = Instantiate(original);
+			Transform t = copy is GameObject g ? g.transform : ((Component)copy).transform;
+			t.position = position;
+			t.rotation = rotation;
+			return copy;
+		}
+
+		public static void Destroy(Object obj) { Destroy(obj, 0f); }
+		public static void Destroy(Object obj, float t)
+		{
+			if (obj == null) return;
+			if (t > 0f) { Scene.delayed.Add(new KeyValuePair<float, Object>(Time.time + t, obj)); return; }
+			obj.DestroyNow();
+		}
+		public static void DestroyImmediate(Object obj) { Destroy(obj); }
+		internal virtual void DestroyNow() { destroyed = true; }
+
+		public static void DontDestroyOnLoad(Object target)
+		{
+			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+			if (go != null) go.transform.root.gameObject.keep = true;
+		}
+
+		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			var found = new List<Object>();
+			foreach (GameObject go in Scene.objects.ToArray())
+			{
+				if (!go.activeInHierarchy) continue;
+				if (type.IsInstanceOfType(go)) found.Add(go);
+				found.AddRange(go.components.Where(type.IsInstanceOfType));
+			}
+			return found.ToArray();
+		}
+	}
+
+	/// <summary>The scene: every live GameObject, what waits for a delayed Destroy, the level.</summary>
+	internal static class Scene
+	{
+		internal static readonly List<GameObject> objects = new List<GameObject>();
+		internal static readonly List<KeyValuePair<float, Object>> delayed = new List<KeyValuePair<float, Object>>();
+	}
+
+	public partial class Component : Object
+	{
+		internal GameObject owner;
+		public GameObject gameObject { get { return owner; } }
+		public Transform transform { get { return owner.transform; } }
+		public override string name { get { return owner.name; } set { owner.name = value; } }
+		public string tag { get { return owner.tag; } set { owner.tag = value; } }
+		public bool CompareTag(string t) { return owner.tag == t; }
+
+		public GUIText guiText { get { return owner.guiText; } }
+		public GUITexture guiTexture { get { return owner.guiTexture; } }
+		public Camera camera { get { return owner.camera; } }
+		public AudioSource audio { get { return owner.audio; } }
+		public Animation animation { get { return owner.animation; } }
+		public Renderer renderer { get { return owner.renderer; } }
+		public Collider collider { get { return owner.collider; } }
+		public Rigidbody rigidbody { get { return owner.rigidbody; } }
+		public Light light { get { return owner.light; } }
+		public ParticleSystem particleSystem { get { return owner.particleSystem; } }
+		public ParticleEmitter particleEmitter { get { return owner.particleEmitter; } }
+
+		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
+		public Component GetComponent(Type type) { return owner.GetComponent(type); }
+		public Component GetComponent(string type) { return owner.GetComponent(type); }
+		public T GetComponentInChildren<T>() where T : Component { return owner.GetComponentInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>() where T : Component { return owner.GetComponentsInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return owner.GetComponentsInChildren<T>(includeInactive); }
+		public T[] GetComponents<T>() where T : Component { return owner.GetComponents<T>(); }
+
+		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
+		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
+		public void BroadcastMessage(string methodName) { owner.BroadcastMessage(methodName); }
+		public void BroadcastMessage(string methodName, object value) { owner.BroadcastMessage(methodName, value); }
+
+		internal override void DestroyNow()
+		{
+			base.DestroyNow();
+			if (owner != null) owner.components.Remove(this);
+		}
+	}
+
+	public class Behaviour : Component
+	{
+		public bool enabled = true;
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool awoken, started;
+		internal List<Coroutine> routines = new List<Coroutine>();
+		public bool useGUILayout = true;
+
+		public static void print(object message) { Debug.Log(message); }
+
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			var co = new Coroutine(routine, this, null);
+			routines.Add(co);
+			co.Step();
+			return co;
+		}
+		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			MethodInfo m = Messages.Find(GetType(), methodName, value);
+			if (m == null) throw new MissingMethodException(GetType().Name, methodName);
+			var args = m.GetParameters().Length == 0 ? null : new[] { Messages.Convert(value, m.GetParameters()[0].ParameterType) };
+			var co = new Coroutine((IEnumerator)m.Invoke(this, args), this, methodName);
+			routines.Add(co);
+			co.Step();
+			return co;
+		}
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Coroutine co in routines.Where(r => r.method == methodName).ToArray()) co.Stop();
+		}
+		public void StopCoroutine(Coroutine routine) { routine?.Stop(); }
+		public void StopAllCoroutines()
+		{
+			foreach (Coroutine co in routines.ToArray()) co.Stop();
+		}
+	}
+
+	public class YieldInstruction { }
+
+	public sealed class WaitForSeconds : YieldInstruction
+	{
+		internal readonly float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+
+	/// <summary>A running coroutine: stepped once a frame by the host, as Unity steps them.</summary>
+	public sealed class Coroutine : YieldInstruction
+	{
+		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		readonly MonoBehaviour owner;
+		internal readonly string method;
+		float waitUntil = float.MinValue;
+		Coroutine waitFor;
+		internal bool done;
+		internal int lastFrame = -1;
+
+		internal Coroutine(IEnumerator routine, MonoBehaviour owner, string method)
+		{
+			stack.Push(routine);
+			this.owner = owner;
+			this.method = method;
+		}
+
+		internal void Stop()
+		{
+			done = true;
+			owner.routines.Remove(this);
+		}
+
+		/// <summary>Runs the routine on to its next wait; false once it has finished.</summary>
+		internal void Step()
+		{
+			lastFrame = Engine.frameCount;
+			if (done) return;
+			if (owner.destroyed || owner.gameObject == null || !owner.gameObject.activeInHierarchy) { Stop(); return; }
+			if (Time.time < waitUntil) return;
+			if (waitFor != null && !waitFor.done) return;
+			waitFor = null;
+			while (stack.Count > 0)
+			{
+				IEnumerator top = stack.Peek();
+				if (!top.MoveNext()) { stack.Pop(); continue; }
+				object y = top.Current;
+				if (y is IEnumerator inner) { stack.Push(inner); continue; }
+				if (y is WaitForSeconds w) waitUntil = Time.time + w.seconds;
+				else if (y is Coroutine c) waitFor = c;
+				return;
+			}
+			Stop();
+		}
+	}
+
+	/// <summary>SendMessage by reflection: the named method, public or not, with the argument converted.</summary>
+	internal static class Messages
+	{
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+		static readonly Dictionary<(Type, string, bool), MethodInfo> cache = new Dictionary<(Type, string, bool), MethodInfo>();
+
+		internal static MethodInfo Find(Type type, string name, object value)
+		{
+			if (!cache.TryGetValue((type, name, value == null), out MethodInfo found))
+				cache[(type, name, value == null)] = found = Search(type, name, value);
+			return found;
+		}
+
+		static MethodInfo Search(Type type, string name, object value)
+		{
+			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			{
+				MethodInfo[] ms = t.GetMethods(Any | BindingFlags.DeclaredOnly).Where(m => m.Name == name && m.GetParameters().Length <= 1).ToArray();
+				MethodInfo best = ms.FirstOrDefault(m => m.GetParameters().Length == (value == null ? 0 : 1)) ?? ms.FirstOrDefault();
+				if (best != null) return best;
+			}
+			return null;
+		}
+
+		internal static object Convert(object value, Type to)
+		{
+			if (value == null || to.IsInstanceOfType(value)) return value;
+			if (value is IConvertible && (to.IsPrimitive || to == typeof(string))) return System.Convert.ChangeType(value, to, System.Globalization.CultureInfo.InvariantCulture);
+			return value;
+		}
+
+		internal static bool Call(Component target, string name, object value, bool allowParamless)
+		{
+			MethodInfo m = Find(target.GetType(), name, value);
+			if (m == null) return false;
+			ParameterInfo[] ps = m.GetParameters();
+			object result;
+			try { result = m.Invoke(target, ps.Length == 0 ? null : new[] { Convert(value, ps[0].ParameterType) }); }
+			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+			if (result is IEnumerator routine && target is MonoBehaviour mb)
+			{
+				var co = new Coroutine(routine, mb, name);
+				mb.routines.Add(co);
+				co.Step();
+			}
+			return true;
+		}
+	}
+}
