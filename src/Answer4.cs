@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Answer4 : MonoBehaviour {
+	public string WhichMod;
+	public string WhichObject;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DeletePart : MonoBehaviour {
+	public string part;
+	public void DeletePlantPart() {}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class HomeBaseRaycast : MonoBehaviour {
+	void GameResumed(string platform) {}
+}

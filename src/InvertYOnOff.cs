@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class InvertYOnOff : MonoBehaviour {
+	public void changeInvertYTexture(bool on) {}
+}

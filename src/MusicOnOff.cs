@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class MusicOnOff : MonoBehaviour {
+	public void changeMusicTexture(bool off) {}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class NarrationOnOff : MonoBehaviour {
+	public void changeNarrationTexture(bool off) {}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class PickOne : MonoBehaviour {
+	public static string WhichOne;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class SkeletonMaterial : MonoBehaviour {
+	public void ChangeSkelTexture() {}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StudentCard : MonoBehaviour {
+	public void Card(string who) {}
+	public void TurnOnCC() {}
+}

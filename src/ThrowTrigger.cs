@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ThrowTrigger : MonoBehaviour {
+	public void OnTriggerEnter(Collider other) {}
+}

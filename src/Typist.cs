@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Typist : MonoBehaviour {
+	public void MakeTypist() {}
+	public void DestroyTypist() {}
+}
