@@ -55,10 +55,10 @@ public class PlayMenu : MonoBehaviour {
 	
 	IEnumerator ButtonAction (string levelName, float timer, Fade fadeType) 
 	{
-		// A fade out runs the volume lerp from 0 to 1. Each frame adds deltaTime / timer, so with
+		// A fade out runs the volume lerp from 1 to 0. Each frame adds deltaTime / timer, so with
 		// timer = 2 the loop lasts about two seconds.
-		float start = (fadeType == Fade.Out) ? 0.0f : 1.0f;
-		float end = (fadeType == Fade.Out) ? 1.0f : 0.0f;
+		float start = (fadeType == Fade.Out) ? 1.0f : 0.0f;
+		float end = (fadeType == Fade.Out) ? 0.0f : 1.0f;
 		float i = 0.0f;
 		float step = 1.0f / timer;
 		

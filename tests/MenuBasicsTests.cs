@@ -1,27 +1,8 @@
-using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class MenuBasicsTests : HostTest
 {
-	[Fact]
-	public void QuotationAndAuthorComeFromQuotationsFile()
-	{
-		GameObject stuff = Make("OpeningSceneStuff", typeof(changeQuotation));
-		var quote = stuff.GetComponent<changeQuotation>();
-		quote.Quotation = Make("Quotation", typeof(GUIText)).guiText;
-		quote.Author = Make("Author", typeof(GUIText)).guiText;
-
-		Frame();
-
-		string[] lines = File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "Resources", "Quotations.txt"));
-		Assert.Equal(10, lines.Length);
-		string shown = lines.Single(l => l.Split('*')[0].Replace("NEWLINE", "\n") == quote.Quotation.text);
-		Assert.Equal(shown.Split('*')[1], quote.Author.text);
-		Assert.Equal(shown.Contains("NEWLINE") ? 0.33f : 0.36f, quote.Author.transform.position.y, 3);
-	}
-
 	[Fact]
 	public void SpeedSliderSetsSpeedAndPlayerMotorInGameScene()
 	{

@@ -45,8 +45,14 @@ namespace UnityEngine
 		}
 		/// <summary>What builds a level's objects when Application.LoadLevel loads it.</summary>
 		public static void OnLevelLoad(int index, Action build) { Application.builders[index] = build; }
-		/// <summary>A prefab that Resources.Load finds under this name.</summary>
-		public static void RegisterPrefab(string name, Object prefab) { Resources.prefabs[name] = prefab; }
+		/// <summary>A prefab that Resources.Load finds under this name; a GameObject given here leaves
+		/// the scene and becomes an asset, as a prefab is.</summary>
+		public static void RegisterPrefab(string name, Object prefab)
+		{
+			Resources.prefabs[name] = prefab;
+			if (prefab is GameObject go)
+				foreach (GameObject o in go.Hierarchy()) Scene.objects.Remove(o);
+		}
 
 		public static void PressKey(string key) { Input.keysDown.Add(key); }
 		public static void PressKey(KeyCode key) { Input.keysDown.Add(Input.KeyName(key)); }

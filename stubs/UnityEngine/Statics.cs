@@ -89,15 +89,16 @@ namespace UnityEngine
 		}
 		public static void LoadLevel(string name)
 		{
-			int index = levels.IndexOf(name);
+			int index = levels.FindIndex(l => string.Equals(l, name, StringComparison.OrdinalIgnoreCase));
 			if (index < 0) throw new ArgumentException("Level '" + name + "' is not in the build settings.");
 			LoadLevel(index);
 		}
-		public static bool CanStreamedLevelBeLoaded(string name) { return levels.Contains(name); }
+		/// <summary>Level names are matched without regard to case.</summary>
+		public static bool CanStreamedLevelBeLoaded(string name) { return levels.Any(l => string.Equals(l, name, StringComparison.OrdinalIgnoreCase)); }
 		public static bool CanStreamedLevelBeLoaded(int index) { return index < levels.Count; }
 		public static float GetStreamProgressForLevel(int index) { return 1f; }
 		public static float GetStreamProgressForLevel(string name) { return 1f; }
-		/// <summary>Sends OnApplicationQuit to every script, then stops the frames.</summary>
+		/// <summary>Records that the game asked to quit; the host ends its frames.</summary>
 		public static void Quit()
 		{
 			isQuitting = true;

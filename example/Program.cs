@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The start: plays the engine's part for the opening scene, prints what the menu shows, then
+/// clicks New Game as a player would (again on OK when a save exists) and prints the level loaded.
+/// </summary>
+public static class Program
+{
+	static string OnOff(bool on) { return on ? "on" : "off"; }
+
+	public static void Main()
+	{
+		Engine.SetLevels("Scene1", "island");
+		Engine.OnLevelLoad(0, () => new OpeningScene());
+		Engine.OnLevelLoad(1, () => Console.WriteLine("(the game scene would be built here)"));
+		var scene = new OpeningScene();
+		Engine.Frames(2);
+
+		Console.WriteLine("Quotation: " + scene.quotation.guiText.text.Replace("\n", " "));
+		Console.WriteLine("Author:    " + scene.author.guiText.text);
+		Console.WriteLine("Resume shown: " + (scene.resume.activeSelf ? "yes" : "no"));
+		Console.WriteLine("Music " + OnOff(!OpeningSceneSetup.MusicOff) + ", voices " + OnOff(!OpeningSceneSetup.NarrationOff)
+			+ ", sound effects " + OnOff(!OpeningSceneSetup.sfxOff) + ", captions " + OnOff(OpeningSceneSetup.CCOn)
+			+ ", invert Y " + OnOff(OpeningSceneSetup.YOn));
+		Console.WriteLine("Walking speed: " + SpeedConstants.speedValue + ", graphics quality: " + QualitySettings.names[QualitySettings.GetQualityLevel()]);
+
+		GameObject label = scene.newGame.transform.GetChild(0).gameObject;
+		label.SendMessage("OnMouseDown");
+		if (Application.loadedLevel == 0)
+		{
+			Console.WriteLine("Warning: " + GameObject.Find("GUIWarning(Clone)").transform.Find("WarningText").guiText.text.Replace("\n", ""));
+			Console.WriteLine("New Game button now reads: " + label.guiText.text.Trim());
+			label.SendMessage("OnMouseDown");
+		}
+		Console.WriteLine("Level loaded: " + Application.loadedLevel + " (" + Application.loadedLevelName + ")");
+	}
+}
