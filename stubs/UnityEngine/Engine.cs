@@ -45,8 +45,13 @@ namespace UnityEngine
 		}
 		/// <summary>What builds a level's objects when Application.LoadLevel loads it.</summary>
 		public static void OnLevelLoad(int index, Action build) { Application.builders[index] = build; }
-		/// <summary>A prefab that Resources.Load finds under this name.</summary>
-		public static void RegisterPrefab(string name, Object prefab) { Resources.prefabs[name] = prefab; }
+		/// <summary>A prefab that Resources.Load finds under this name. A prefab is an asset, not a
+		/// scene object: its objects leave the scene (not found, run or destroyed with it).</summary>
+		public static void RegisterPrefab(string name, Object prefab)
+		{
+			Resources.prefabs[name] = prefab;
+			if (prefab is GameObject go) foreach (GameObject o in go.Hierarchy().ToArray()) Scene.objects.Remove(o);
+		}
 
 		public static void PressKey(string key) { Input.keysDown.Add(key); }
 		public static void PressKey(KeyCode key) { Input.keysDown.Add(Input.KeyName(key)); }
