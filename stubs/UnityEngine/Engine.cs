@@ -45,12 +45,13 @@ namespace UnityEngine
 		}
 		/// <summary>What builds a level's objects when Application.LoadLevel loads it.</summary>
 		public static void OnLevelLoad(int index, Action build) { Application.builders[index] = build; }
-		/// <summary>A prefab that Resources.Load finds under this name. A prefab is an asset, not a
-		/// scene object: its objects leave the scene (not found, run or destroyed with it).</summary>
+		/// <summary>A prefab that Resources.Load finds under this name; a GameObject given here leaves
+		/// the scene and becomes an asset, as a prefab is.</summary>
 		public static void RegisterPrefab(string name, Object prefab)
 		{
 			Resources.prefabs[name] = prefab;
-			if (prefab is GameObject go) foreach (GameObject o in go.Hierarchy().ToArray()) Scene.objects.Remove(o);
+			if (prefab is GameObject go)
+				foreach (GameObject o in go.Hierarchy()) Scene.objects.Remove(o);
 		}
 
 		public static void PressKey(string key) { Input.keysDown.Add(key); }
