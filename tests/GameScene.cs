@@ -24,7 +24,8 @@ using UnityEngine;
 /// hint texts "ModNTextK" (tk2dTextMesh + hints1 + TurnOnText), pads and creatures; the Home Base
 /// rooms are "HomeBaseRoom1".."3". The four ModNQandAScript are on one object, "QandA".
 /// Prefabs (GUIWarning, GUIFinishGame, the part holders PalmHolder.., the skeleton holders
-/// TreeHolder.. whose child 0 is the skeleton "tree".."bigtrunk" → "Tree".. → nodes "T1".., the
+/// TreeHolder.. (the skeleton: BoxCollider, ChangeMaterial; child 0 its mesh "Tree".. holding the
+/// nodes "T1"..; GetSkeleton names the copy "tree"..), the
 /// produce, the creatures) are registered with Engine.RegisterPrefab and are not scene objects.
 /// </summary>
 public class GameScene
@@ -252,7 +253,7 @@ public class GameScene
 		for (int i = 0; i < 3; i++) HomeBaseRooms[i] = Go("HomeBaseRoom" + (i + 1), null);
 		GameObject hb = HomeBaseRooms[0];
 		Hit("Matchbox", hb, typeof(AddToJournal));
-		Hit("LaptopPW", hb, typeof(AddToJournal));
+		Hit("Laptop", hb, typeof(AddToJournal));
 		Hit("Diary", hb, AS);
 		Hit("Binoculars", hb, AS);
 		Hit("Nozzle", hb, AS);
@@ -332,7 +333,7 @@ public class GameScene
 		GameObject tex = Go("PartTexture", null, GT);
 		for (int i = 1; i <= 12; i++) Go("Mat" + i, tex, GX, typeof(NewMaterial));
 		GameObject skelTex = Go("SkelTexture", null, GT);
-		for (int i = 1; i <= 12; i++) Go("SkelMat" + i, skelTex, GX, typeof(SkeletonMaterial));
+		for (int i = 1; i <= 12; i++) Go("MatSkeleton" + i, skelTex, GX, typeof(SkeletonMaterial));
 		foreach (string b in new[] { "", "B" })
 		{
 			GameObject hue = Go(b == "" ? "FoliageHue" : "BarkHue", null, GT);
@@ -401,11 +402,10 @@ public class GameScene
 	static readonly string[] partNames = { "Palm", "Flower", "Eggplant", "StemWithKnobs", "Capsule", "Crystal", "Spikes", "Nortree", "Fern", "Desert", "Brom", "Melon", "Mystery" };
 	static readonly string[] produce = { "Mushroom", "Oatmeal", "Leek", "Potato", "Broccoli", "Apple", "Banana", "Basil", "Aubergine", "Carrot", "Bread" };
 	static readonly string[] islandIDs = { "RedIslandID", "GreenIslandID", "BlueIslandID", "YellowIslandID", "BrownIslandID", "UnknownIslandID", "PinkIslandID", "QuitID" };
-	/// <summary>Skeleton holders: holder, node prefix, node count, skeleton name, mesh name.</summary>
-	static readonly Tuple<string, string, int, string, string>[] skeletons = {
-		Tuple.Create("TreeHolder", "T", 5, "tree", "Tree"), Tuple.Create("SphereHolder", "S", 7, "sphere", "Sphere"),
-		Tuple.Create("TubeHolder", "TU", 6, "tube", "Tube"), Tuple.Create("TeethHolder", "TE", 5, "teeth", "Teeth"),
-		Tuple.Create("CurveHolder", "C", 5, "curve", "Curve"), Tuple.Create("BigTrunkHolder", "BT", 7, "bigtrunk", "BigTrunk") };
+	/// <summary>Skeleton holders: holder, node prefix, node count, mesh name.</summary>
+	static readonly Tuple<string, string, int, string>[] skeletons = {
+		Tuple.Create("TreeHolder", "T", 5, "Tree"), Tuple.Create("SphereHolder", "S", 7, "Sphere"), Tuple.Create("TubeHolder", "TU", 6, "Tube"),
+		Tuple.Create("TeethHolder", "TE", 5, "Teeth"), Tuple.Create("CurveHolder", "C", 5, "Curve"), Tuple.Create("BigTrunkHolder", "BT", 7, "BigTrunk") };
 
 	void MakePrefabs()
 	{
@@ -427,20 +427,20 @@ public class GameScene
 			if (parts[i] == "spikes") { Sub(part, "Tree", MR); Sub(part, "Leaf", MR); }
 		}
 
-		// Skeleton holders: holder → skeleton ("tree", BoxCollider, ChangeMaterial) → mesh ("Tree") →
-		// nodes ("T1".., BuildPlant, collider) each with its node sphere as child 0 (tube nodes tagged
-		// "TU"); the curve's mesh has a tip and then its ParticleSystem (child 6).
+		// Skeleton holders: the skeleton (BoxCollider, ChangeMaterial) → mesh ("Tree"..) → nodes ("T1"..,
+		// BuildPlant, collider) each with its node sphere as child 0 (tube nodes tagged "TU"); the
+		// curve's mesh has a tip and then its ParticleSystem (child 6).
 		foreach (var s in skeletons)
 		{
-			GameObject skel = Sub(Prefab(s.Item1), s.Item4, BC, typeof(ChangeMaterial));
-			GameObject mesh = Sub(skel, s.Item5, MR);
+			GameObject skel = Prefab(s.Item1, BC, typeof(ChangeMaterial));
+			GameObject mesh = Sub(skel, s.Item4, MR);
 			for (int i = 1; i <= s.Item3; i++)
 			{
 				GameObject node = Sub(mesh, s.Item2 + i, BC, typeof(BuildPlant));
 				if (s.Item2 == "TU") node.tag = "TU";
 				Set(node.GetComponent<BuildPlant>(), "sphere", Sub(node, "Node", MR));
 			}
-			if (s.Item4 == "curve") { Sub(mesh, "CurveTip", MR); Set(skel.GetComponent<ChangeMaterial>(), "curvePS", Sub(mesh, "CurvePS", PS)); }
+			if (s.Item4 == "Curve") { Sub(mesh, "CurveTip", MR); Set(skel.GetComponent<ChangeMaterial>(), "curvePS", Sub(mesh, "CurvePS", PS)); }
 		}
 
 		// Produce for the toss game (tag = name), the quit ball, the creatures.
@@ -473,7 +473,7 @@ public class GameScene
 			homebaseroom1 = HomeBaseRooms[0], homebaseroom2 = HomeBaseRooms[1], homebaseroom3 = HomeBaseRooms[2], PTGameIsland, PTGameContainers,
 			PWCamera = PasswordCamera, passwordEnter = this["LabDoor"], MenuCamera, music = MusicPlayer, lid, lockerdoor = this["LockerDoor"],
 			firelocation2 = FireLocation2, diary = this["Diary"], BackToGame = bg, hints = HintList, matchbox = this["Matchbox"], key = this["Key"],
-			arrow = this["ArrowOnDeck1"], fireMod2 = fire, smokeMod2 = smoke, guibutterfly = butterfly, laptopPW = this["LaptopPW"], questioncount = count,
+			arrow = this["ArrowOnDeck1"], fireMod2 = fire, smokeMod2 = smoke, guibutterfly = butterfly, laptopPW = this["Laptop"], questioncount = count,
 			rat1 = this["Rat1"], rat2 = this["Rat2"], Spider1 = this["Spider1"], Spider2 = this["Spider2"], bat = this["Bat"],
 			JournalInstructions = this["GUIJournalInstructions"], startbuzzing = this["BeeZone"], platformMod1 = Pads[0], platformMod2 = Pads[1],
 			platformMod3 = Pads[2], platformMod4 = Pads[3], platformHomebase = PlatformHome, qanda = q, tablet = this["Tablet"],
@@ -489,8 +489,10 @@ public class GameScene
 			plantCamera = PlantCamera, Fire = this["GUIFire"], rotateplant = this["RotatePlant"], lanterncamera = LanternCamera });
 		foreach (string n in new[] { "GUISave&QuitBG", "GUISave&Quit" })
 			Wire<QuitToMainMenu>(n, new { player = Player, tooltip = this["GUIQuitTooltip"], donebuilding = this["DoneBuilding"] });
-		Wire<SfxOnOff>("GUISfx", new { MenuItems = Textures("sfx", 4) });
-		Wire<CCOnOff>("GUICC", new { MenuItems = Textures("cc", 4), studentcard = card });
+		// The option toggles' MenuItems: on, off, on-hover, off-hover (on each toggle that has them).
+		foreach (MonoBehaviour t in this["GUIMenu"].GetComponentsInChildren<MonoBehaviour>())
+			if (t.GetType().GetField("MenuItems") != null) Set(t, "MenuItems", Textures(t.GetType().Name, 4));
+		Wire<CCOnOff>("GUICC", new { studentcard = card });
 		Wire<flap>("GUIButterfly", new { speed = 30, flapping = Textures("butterfly", 8) });
 		Wire<Fader>("Fader", new { loadGUI = this["Fader"] });
 		foreach (string n in new[] { "JumpOutside", "JumpInside" }) Wire<Jump>(n, new { player = Player });
@@ -587,7 +589,7 @@ public class GameScene
 		for (int g = 1; g <= 6; g++)
 		{
 			Clone clone = this["Garden" + g].GetComponent<Clone>();
-			Numbered(clone, "prefab", i => Prefabs[skeletons[i - 1].Item1].transform.GetChild(0).gameObject, 6);
+			Numbered(clone, "prefab", i => Prefabs[skeletons[i - 1].Item1], 6);
 			Wire(clone, new { partsdictionary = this["PartsDictionary"] });
 		}
 
