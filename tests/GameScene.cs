@@ -359,7 +359,7 @@ public class GameScene
 		Go("MysteryPlant", mystery, MR).renderer.enabled = false;
 		Hit("MysteryContainer", null);
 
-		// Plant toss game: globals, cannon, targets, GUI; the island and the containers start hidden.
+		// Plant toss game: globals, cannon, targets, GUI (General.Start hides the island and the containers).
 		AllGlobals = Go("AllGlobals", null, typeof(AllGlobal));
 		PTGameIsland = Go("PTGameIsland", null);
 		PTGameContainers = Go("PTGameContainers", null);
