@@ -185,7 +185,7 @@ public class Mod2QandAScript : MonoBehaviour {
 		bool yes = true;
 		
 		//If the player is in the zone and they click, start a Question and Answer session.
-		if (inzoneMod2 == yes && doingquestionMod2 == false && Input.GetButtonDown("Fire1") && HintCamera.GetComponent<Camera>().enabled == false) {
+		if (inzoneMod2 == yes && doingquestionMod2 == false && Input.GetButtonDown("Fire1") && journalCamera.GetComponent<Camera>().enabled == false) {
 			QandAcamera.enabled = true;
 			GUIanimation.Play("GUIAppear");
 			look.enabled = false;

@@ -360,10 +360,7 @@ public class Mod4QandAScript : MonoBehaviour
 		words = alltext[7].Split('*');
 		PlayerPrefs.SetString("Mod4Conifer3","Mod4Conifer3");
 		cancelquestion.pref = PlayerPrefs.GetString("Mod4Conifer3");
-		// This branch gives cancelquestion "Conifer3", with a capital C, while the answer handlers
-		// get "conifer3". The comparison is case-sensitive, so any code matching on this string
-		// sees two different values.
-		cancelquestion.WhichObject = "Conifer3";
+		cancelquestion.WhichObject = "conifer3";
 		answer1.WhichObject = "conifer3";
 		answer2.WhichObject = "conifer3";
 		answer3.WhichObject = "conifer3";
