@@ -33,10 +33,12 @@ public class CloseHints : MonoBehaviour {
 	
 	/// <summary>
 	/// Player control returns only if no question is open. Closing hints during a question leaves
-	/// the Q&amp;A lock in place.
+	/// the Q&amp;A lock in place. As with the "h" key, HintsOn is cleared and the module raycaster
+	/// comes back through General's DelayRayCast.
 	/// </summary>
 	void OnMouseDown(){
 		HintCamera.camera.enabled = false;
+		GameObject.Find("StartupStuff").GetComponent<General>().HintsOn = false;
 		if (!qandaCamera.GetComponent<Camera>().enabled){
 			// Relocks the cursor for mouse-look.
 			Screen.lockCursor = true;
@@ -44,6 +46,7 @@ public class CloseHints : MonoBehaviour {
 			motor.enabled = true;
 			camMain.enabled = true;
 			magnifier.guiTexture.enabled = true;
+			GameObject.Find("StartupStuff").GetComponent<General>().StartCoroutine("DelayRayCast", 0.1f);
 
 		}
 	}
