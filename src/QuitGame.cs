@@ -2,11 +2,12 @@ using UnityEngine;
 
 /// <summary>
 /// Runs when the application closes. It marks the game in progress and stores position, rotation,
-/// speed and settings as the player left them.
+/// speed, settings and score as the player left them.
 /// </summary>
 public class QuitGame : MonoBehaviour {
 
 	public GameObject player;
+	private Score myscore = new Score();
 	
 	
 	void OnApplicationQuit()
@@ -20,6 +21,11 @@ public class QuitGame : MonoBehaviour {
 	 	PlayerPrefs.SetFloat("PlayerRY", player.transform.eulerAngles.y);
 		PlayerPrefs.SetFloat("PlayerRZ", player.transform.eulerAngles.z);
 		PlayerPrefs.SetFloat("playerspeed", SpeedConstants.speedValue);
+		// The score is kept as QuitToMainMenu keeps it, for General.Start to restore on resume.
+		PlayerPrefs.SetInt("AvailablePoints", (myscore.AvailablePoints));
+		PlayerPrefs.SetInt("TotalPoints", (myscore.TotalPoints));
+		PlayerPrefs.SetInt("AnsweredQuestions", (myscore.AnsweredQuestions));
+		PlayerPrefs.SetInt("CorrectQuestions", (myscore.CorrectQuestions));
 	
 		// The "on"/"off" sense differs by flag. music, sfx and voices store "off" when their flag
 		// is true, while invertY and cc store "on".
