@@ -1,9 +1,57 @@
 using UnityEngine;
 
+/// <summary>
+/// Sits on a collectable item (matchbox, key, arrowhead, lab laptop). Each method puts that item's
+/// sprite into the first empty journal pocket; the Journal sprite names are Matches, Key,
+/// Arrowhead, LabPassword and HelpServiceTab1.
+/// </summary>
 public class AddToJournal : MonoBehaviour {
+	
+	/// <summary>
+	/// Static, so it outlives a scene load: set once the help service tab is in the journal, and
+	/// cleared only by a new game.
+	/// </summary>
 	public static bool helptab;
-	public void AddMatchesToJournal() {}
-	public void AddKeyToJournal() {}
-	public void AddArrowheadToJournal() {}
-	public void AddLaptopToJournal() {}
+	
+	// The object holding the Journal script.
+	public GameObject journal;
+	
+	/// <summary>
+	/// The matchbox is hidden and marked done here, and "matches" is saved so General.Start hides it
+	/// and adds it again on the next load.
+	/// </summary>
+	public void AddMatchesToJournal() {
+		// AddJournalItem is private to Journal, so it is reached through SendMessage.
+		journal.SendMessage("AddJournalItem", "Matches");
+		General.matchboxDone = true;
+		PlayerPrefs.SetString("matches", "done");
+		renderer.enabled = false;
+	}
+	
+	/// <summary>
+	/// Mod1Raycast saves "key", sets keyDone and hides the key itself after this call.
+	/// </summary>
+	public void AddKeyToJournal() {
+		journal.SendMessage("AddJournalItem", "Key");
+	}
+	
+	/// <summary>
+	/// Mod3Raycast saves "arrowhead", sets arrowDone and hides the arrowhead itself after this call.
+	/// </summary>
+	public void AddArrowheadToJournal() {
+		journal.SendMessage("AddJournalItem", "Arrowhead");
+	}
+	
+	/// <summary>
+	/// The laptop stays in view; the lab password goes into the journal, with the help service tab
+	/// the first time, and "PWAdded" is saved for General.Start.
+	/// </summary>
+	public void AddLaptopToJournal() {
+		journal.SendMessage("AddJournalItem", "LabPassword");
+		if (!helptab) {
+			journal.SendMessage("AddJournalItem", "HelpServiceTab1");
+			helptab = true;
+		}
+		PlayerPrefs.SetString("PWAdded", "done");
+	}
 }
