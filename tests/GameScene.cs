@@ -6,7 +6,7 @@ using UnityEngine;
 
 /// <summary>
 /// The game scene (level 1) as the Unity scene holds it, for the tests of the game-scene jobs.
-/// Build() registers the level list ("Scene1" = 0, the opening scene; "Scene2" = 1) and loads
+/// Build() registers the level list ("Scene1" = 0, the opening scene; "island" = 1, as the older menu names it) and loads
 /// level 1, whose builder makes every object the scripts look up by name, with their components,
 /// children (in GetChild order), tags, layers and colliders, and wires the public fields as the
 /// scene does. Art is blank placeholders: every public texture, clip, skin or material field left
@@ -69,7 +69,7 @@ public class GameScene
 	/// <summary>Registers the levels and the game scene's builder, then loads level 1.</summary>
 	public static GameScene Build()
 	{
-		Engine.SetLevels("Scene1", "Scene2");
+		Engine.SetLevels("Scene1", "island");
 		Engine.OnLevelLoad(1, () => Current = new GameScene());
 		Application.LoadLevel(1);
 		return Current;
