@@ -84,7 +84,7 @@ public class HomeBaseRaycast : MonoBehaviour {
 			
 			// The lab password is read off the laptop, which stays in place; the saved "PWAdded"
 			// key marks it taken, so it goes into the journal once.
-			if (Hit.collider.gameObject.name == "LaptopPW" && !PlayerPrefs.HasKey("PWAdded")) {
+			if (Hit.collider.gameObject.name == "Laptop" && !PlayerPrefs.HasKey("PWAdded")) {
 				Highlight();
 				if (Input.GetButtonDown("Fire1")) {
 					Hit.collider.GetComponent<AddToJournal>().AddLaptopToJournal();
