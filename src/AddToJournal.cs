@@ -17,15 +17,11 @@ public class AddToJournal : MonoBehaviour {
 	public GameObject journal;
 	
 	/// <summary>
-	/// The matchbox is hidden and marked done here, and "matches" is saved so General.Start hides it
-	/// and adds it again on the next load.
+	/// HomeBaseRaycast saves "matches", sets matchboxDone and hides the matchbox itself after this call.
 	/// </summary>
 	public void AddMatchesToJournal() {
 		// AddJournalItem is private to Journal, so it is reached through SendMessage.
 		journal.SendMessage("AddJournalItem", "Matches");
-		General.matchboxDone = true;
-		PlayerPrefs.SetString("matches", "done");
-		renderer.enabled = false;
 	}
 	
 	/// <summary>
@@ -44,7 +40,7 @@ public class AddToJournal : MonoBehaviour {
 	
 	/// <summary>
 	/// The laptop stays in view; the lab password goes into the journal, with the help service tab
-	/// the first time, and "PWAdded" is saved for General.Start.
+	/// the first time. HomeBaseRaycast saves "PWAdded" for General.Start.
 	/// </summary>
 	public void AddLaptopToJournal() {
 		journal.SendMessage("AddJournalItem", "LabPassword");
@@ -52,6 +48,5 @@ public class AddToJournal : MonoBehaviour {
 			journal.SendMessage("AddJournalItem", "HelpServiceTab1");
 			helptab = true;
 		}
-		PlayerPrefs.SetString("PWAdded", "done");
 	}
 }

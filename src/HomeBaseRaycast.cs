@@ -19,6 +19,11 @@ public class HomeBaseRaycast : MonoBehaviour {
 	public teleport homePad;
 	public Transform PlatformMod1, PlatformMod2, PlatformMod3, PlatformMod4;
 	/// <summary>
+	/// The plant-toss game, entered at the water cannon's nozzle; QuitTossGame undoes the entry.
+	/// </summary>
+	public GameObject PTCamera, PTGameIsland, PTGameContainers;
+	public StudentCard studentcard;
+	/// <summary>
 	/// The renderer tinted by the last hit, so looking away can give it its colour back.
 	/// </summary>
 	Renderer highlighted;
@@ -91,6 +96,20 @@ public class HomeBaseRaycast : MonoBehaviour {
 					PlayerPrefs.SetString("PWAdded", "done");
 				}
 			}
+			
+			// The narration props; a click while one is playing is ignored, as for the student
+			// note in module 1. The nozzle also takes the player to the water cannon.
+			string prop = Hit.collider.gameObject.name;
+			if (prop == "Diary" || prop == "Binoculars" || prop == "Nozzle") {
+				Highlight();
+				if (Input.GetButtonDown("Fire1") && !Hit.collider.audio.isPlaying) {
+					Hit.collider.audio.Play();
+					studentcard.TurnOnCC();
+					if (prop == "Nozzle") {
+						EnterTossGame();
+					}
+				}
+			}
 		}
 		//Reset everything after highlighting
 		else {
@@ -100,6 +119,21 @@ public class HomeBaseRaycast : MonoBehaviour {
 				highlighted = null;
 			}
 		}
+	}
+	
+	/// <summary>
+	/// The mirror of QuitTossGame.Quitgame: the toss game's camera and island come on, and the walk,
+	/// the look and this raycaster stop until the player quits the game.
+	/// </summary>
+	void EnterTossGame() {
+		camera.enabled = false;
+		PTCamera.camera.enabled = true;
+		magnifier.guiTexture.enabled = false;
+		GetComponent<MouseLook>().enabled = false;
+		GameObject.Find("FirstPersonController").GetComponent<MouseLook>().enabled = false;
+		PTGameIsland.SetActive(true);
+		PTGameContainers.SetActive(true);
+		enabled = false;
 	}
 	
 	void PickDestination(Transform platform) {

@@ -12,6 +12,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		public static int frameCount { get; private set; }
+		internal static bool inFrame;
 		/// <summary>What the scripts threw during frames; Unity logs these and goes on.</summary>
 		public static readonly List<Exception> errors = new List<Exception>();
 		/// <summary>What GUI drew in the last frame.</summary>
@@ -93,6 +94,7 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
+			inFrame = true;
 			GUI.NewFrame();
 			Event.current = GUI.typed.Contains("\n") ? Event.KeyboardEvent("return") : new Event { type = EventType.Repaint };
 			foreach (var d in Scene.delayed.Where(d => d.Key <= Time.time + 1e-4f).ToArray())
@@ -118,6 +120,7 @@ namespace UnityEngine
 			ClearInput();
 			Time.time += Time.deltaTime;
 			frameCount++;
+			inFrame = false;
 		}
 
 		static MonoBehaviour[] Scripts()

@@ -199,7 +199,8 @@ namespace UnityEngine
 		/// <summary>Runs the routine on to its next wait; false once it has finished.</summary>
 		internal void Step()
 		{
-			lastFrame = Engine.frameCount;
+			// Started between frames, it is stepped again in the next one.
+			lastFrame = Engine.inFrame ? Engine.frameCount : -1;
 			if (done) return;
 			if (owner.destroyed || owner.gameObject == null || !owner.gameObject.activeInHierarchy) { Stop(); return; }
 			if (Time.time < waitUntil) return;
