@@ -51,6 +51,10 @@ public class BuildTrigger : MonoBehaviour {
 		GameObject.Find("BuildPlantCamera").camera.enabled = true;
 		GameObject partsize = GameObject.Find("PartSize");
 		partsize.GetComponent<HSlider>().enabled = true;
+		// Building starts with no part selected, as Finished leaves it; parts rebuilt by Loading
+		// leave the sliders and the Delete button pointing at the last one.
+		partsize.GetComponent<HSlider>().partNumber = null;
+		partsize.GetComponent<DeletePart>().part = string.Empty;
 		partsize.GetComponent<SkeletonHSlider>().enabled = true;
 		GameObject.Find("GUIManageGarden").GetComponent<Garden>().enabled = true;
 		GameObject.Find("DoneBuilding").GetComponent<GUIFinishedPlant>().enabled = true;

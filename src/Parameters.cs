@@ -1053,7 +1053,7 @@ public class Parameters : MonoBehaviour
 			}else{
 				transform.GetChild(0).GetChild(1).renderer.material.mainTexture = stemwithknobs;
 			}
-			ChangeBrightnessB(brightValue);
+			ChangeBrightnessB(brightValueB);
 		}
 		else if(transform.GetChild(0).name == "capsule")
 		{
@@ -1083,7 +1083,7 @@ public class Parameters : MonoBehaviour
 			}else{
 				transform.GetChild(0).GetChild(1).renderer.material.mainTexture = spikes;
 			}
-			ChangeBrightnessB(brightValue);
+			ChangeBrightnessB(brightValueB);
 		}
 		else if(transform.GetChild(0).name == "nortree")
 		{
