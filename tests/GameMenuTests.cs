@@ -8,36 +8,17 @@ public class GameMenuTests : HostTest
 {
 	GameScene s;
 	HomeBaseRaycast homeRC;
-	GameObject[] buttons = new GameObject[5];
 
-	/// <summary>
-	/// Loads the game scene and wires what this branch's classes take: HomeBaseRaycast's pad and
-	/// exits with four destination buttons at Home Base, and each TurnOnText to its hint text.
-	/// </summary>
 	void Load()
 	{
 		s = GameScene.Build();
 		homeRC = s.MainCamera.GetComponent<HomeBaseRaycast>();
-		GameScene.Wire(homeRC, new { homePad = s.PlatformHome, PlatformMod1 = s.Pads[0].transform, PlatformMod2 = s.Pads[1].transform,
-			PlatformMod3 = s.Pads[2].transform, PlatformMod4 = s.Pads[3].transform });
-		for (int m = 1; m <= 4; m++)
-		{
-			GameObject button = buttons[m] = Child(s.HomeBaseRooms[0], "DestinationMod" + m, typeof(MeshRenderer), typeof(BoxCollider));
-			button.layer = 9;
-			button.transform.position = new Vector3(-10 * m, 0, 0);
-			for (int i = 1; i <= 10; i++)
-			{
-				GameObject text = s["Mod" + m + "Room/Mod" + m + "Text" + i];
-				GameScene.Set(s["Mod" + m + "Room/Sphere" + i].GetComponent<TurnOnText>(), "hintText", text);
-				GameScene.Set(text.GetComponent<TurnOnText>(), "hintText", text);
-			}
-		}
 	}
 
 	/// <summary>Picks module m at the Home Base buttons and steps on the Home Base pad.</summary>
 	void Teleport(int m)
 	{
-		s.LookAt(buttons[m]);
+		s.LookAt(s["DestinationMod" + m]);
 		Engine.PressButton("Fire1");
 		Frame();
 		s.PlatformHome.SendMessage("OnTriggerEnter", s.Player.collider);

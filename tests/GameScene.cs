@@ -259,6 +259,7 @@ public class GameScene
 		Hit("Nozzle", hb, AS);
 		Go("LockerDoor", hb, AN, AS);
 		Go("Typist", HomeBaseRooms[1], typeof(Typist));
+		for (int m = 1; m <= 4; m++) Hit("DestinationMod" + m, hb);
 		Go("Arrow", Go("Announcement", hb, TM, MR, typeof(announcements)), SP, MR);
 		Go("WaterDrop", hb, AS, typeof(waterdropaudio));
 		Zone("MusicColliderT", null, typeof(SolariumPODMusic));
@@ -309,6 +310,7 @@ public class GameScene
 		Zone("ThrowTrigger", r3, typeof(ThrowTrigger));
 		Go("Bat", r3, typeof(Bat));
 		Zone("BatStart", r3, typeof(BatStart));
+		foreach (string ps in alpine) Go(ps + "Alpine", r4, PS);
 		GameObject bees = Zone("BeeZone", r4, AS, typeof(StartBuzzing));
 		for (int i = 1; i <= 3; i++) Go("Bee" + i, bees, AN);
 
@@ -381,7 +383,7 @@ public class GameScene
 		Go("GUITextPlantPart", pt, GT);
 		Go("GUIFire", pt, GT, typeof(PrepareToFire));
 		Go("GUIShotCounter", pt, GT, typeof(ShotCounter));
-		Go("GUITextMessages", pt, GT);
+		Go("GUITextMessages", pt, GT, typeof(TextMessages));
 		Go("GUIAimQuitBall", pt, GT);
 		Go("GUIYouWinText", Go("GUIYouWin", pt), GT);
 		this["GUIYouWin"].SetActive(false);
@@ -399,6 +401,8 @@ public class GameScene
 		foreach (var p in Prefabs) { FillArt(p.Value); Engine.RegisterPrefab(p.Key, p.Value); }
 	}
 
+	static readonly string[] alpine = { "mushrooms", "conifer1", "conifer2", "snow", "cushionplant", "blueflowers", "dung", "conifer3", "cowparsnip", "lichen" };
+	static readonly string[] captions = { "diary", "tablet", "binoculars", "nozzle", "studentnote" };
 	static readonly string[] partNames = { "Palm", "Flower", "Eggplant", "StemWithKnobs", "Capsule", "Crystal", "Spikes", "Nortree", "Fern", "Desert", "Brom", "Melon", "Mystery" };
 	static readonly string[] produce = { "Mushroom", "Oatmeal", "Leek", "Potato", "Broccoli", "Apple", "Banana", "Basil", "Aubergine", "Carrot", "Bread" };
 	static readonly string[] islandIDs = { "RedIslandID", "GreenIslandID", "BlueIslandID", "YellowIslandID", "BrownIslandID", "UnknownIslandID", "PinkIslandID", "QuitID" };
@@ -414,6 +418,8 @@ public class GameScene
 		Sub(warning, "WarningBG", GX);
 		Sub(Prefab("GUIFinishGame", GX), "GUIFinishGameText", GT);
 		Prefab("BowModel", MR);
+		Prefab("TypistModel", MR);
+		foreach (string c in captions) Prefab(c + "Captions", GT).guiText.text = c + "Captions";
 		Prefab("MagGlass", SP, MR);
 
 		// Part holders: the root holds Parameters; child 0 is the part, named as Parameters expects.
@@ -624,5 +630,33 @@ public class GameScene
 				rat2 = this["Rat2"], Spider1 = this["Spider1"], Spider2 = this["Spider2"], bat = this["Bat"], musicplayer = MusicPlayer,
 				hints = HintList, hintpageimage = this["HintPage"], lanterncamera = LanternCamera, lanternlight = this["LanternLight"],
 				questioncount = count, fireMod2 = fire, smokeMod2 = smoke, typistScript = this["Typist"] });
+
+		// The scripts of the game written for this project.
+		Wire<HomeBaseRaycast>("MainCamera", new { homePad = PlatformHome, PlatformMod1 = Pads[0].transform, PlatformMod2 = Pads[1].transform,
+			PlatformMod3 = Pads[2].transform, PlatformMod4 = Pads[3].transform, PTCamera, PTGameIsland, PTGameContainers, studentcard = card });
+		for (int m = 0; m < 4; m++)
+			for (int i = 1; i <= 10; i++)
+			{
+				GameObject text = Rooms[m].transform.Find("Mod" + (m + 1) + "Text" + i).gameObject;
+				foreach (string hinted in new[] { "Sphere" + i, text.name }) Wire(Rooms[m].transform.Find(hinted).GetComponent<TurnOnText>(), new { hintText = text });
+			}
+		Mod4Raycast m4 = MainCamera.GetComponent<Mod4Raycast>();
+		foreach (string ps in alpine) Set(m4, ps + "Alpine", r4Find(ps + "Alpine"));
+		Numbered(m4, "Sphere", i => r4Find("Sphere" + i), 10);
+		Wire(m4, new { mod4QandA = q, questioncount = count });
+		for (int i = 1; i <= 4; i++)
+			Wire(this["GUIAnswer" + i].GetComponent("Answer" + i), new { mod1QandA = q, mod2QandA = q, mod3QandA = q, mod4QandA = q, cancelquestion = this["GUICancel"] });
+		foreach (string n in new[] { "Matchbox", "Laptop", "Key", "ArrowOnDeck1" }) Wire<AddToJournal>(n, new { journal = Journal });
+		Wire<ThrowTrigger>("ThrowTrigger", new { bow = this["Bow"] });
+		Wire<Typist>("Typist", new { typistPrefab = Prefabs["TypistModel"] });
+		Wire<StudentCard>("StudentCard", new { cards = new[] { new Texture2D { name = "nerdmale" }, new Texture2D { name = "eltedor" } } });
+		foreach (string c in captions) Set(card.GetComponent<StudentCard>(), c + "Captions", Prefabs[c + "Captions"]);
+		Wire<TextMessages>("GUITextMessages", new { PlantSelection = this["PlantSelection"], PlantCamera, Fire = this["GUIFire"], ShotCounter = this["GUIShotCounter"] });
+		Wire<BuildTrigger>("BuildPlatform", new { rotateArrow = this["RotateArrow"], Skeltable = this["SkelTable"], Partstable = this["PartsTable"] });
+		foreach (PickOne p in this["PartsTable"].GetComponentsInChildren<PickOne>())
+			Wire(p, new { highlighter = this[(p.name == "StemWithKnobs" ? "SwithK" : p.name) + "Highlighter"] });
+		for (int i = 1; i <= 6; i++) Wire<PlantNameScript>("Garden" + i + "Label", new { whichlabel = "Plant" + i, changename = this["GUINameChange"] });
+		Wire<RotatePlant>("RotatePlant", new { rotationspeed = 90f });
 	}
+	GameObject r4Find(string name) { return Rooms[3].transform.Find(name).gameObject; }
 }

@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// Issue 7: journal, items, chest, campfire, archery, lab doors, narration, room music, typist, in the
-/// game scene. The fields of AddToJournal, ThrowTrigger, Typist and StudentCard are wired here.
+/// game scene.
 /// </summary>
 public class ItemsTests : HostTest
 {
@@ -16,26 +16,7 @@ public class ItemsTests : HostTest
 		if (platform != null) PlayerPrefs.SetString("Platform", platform);
 		foreach (string k in keys) PlayerPrefs.SetString(k, "done");
 		S = GameScene.Build();
-		WireItems();
 		Frame(2);
-	}
-
-	/// <summary>Wires the fields of this issue's classes that the scene leaves empty.</summary>
-	void WireItems()
-	{
-		foreach (string n in new[] { "Matchbox", "Laptop", "Key", "ArrowOnDeck1" }) GameScene.Wire(S.Get<AddToJournal>(n), new { journal = S.Journal });
-		GameScene.Wire(S.Get<ThrowTrigger>("ThrowTrigger"), new { bow = S["Bow"] });
-		GameScene.Wire(S.Get<Typist>("Typist"), new { typistPrefab = Prefab("TypistModel") });
-		GameScene.Wire(S.Get<StudentCard>("StudentCard"), new { cards = new[] { Art<Texture2D>("nerdmale"), Art<Texture2D>("eltedor") },
-			studentnoteCaptions = Prefab("NoteCaptions"), tabletCaptions = Prefab("TabletCaptions") });
-	}
-
-	static GameObject Prefab(string name)
-	{
-		GameObject go = new GameObject(name, typeof(GUIText));
-		go.guiText.text = name;
-		Engine.RegisterPrefab(name, go);
-		return go;
 	}
 
 	string Slot(int i) { return JournalSprite(S["JournalPos" + i]); }
@@ -104,9 +85,9 @@ public class ItemsTests : HostTest
 		Assert.Equal("done", PlayerPrefs.GetString("key"));
 		Assert.False(S["Key"].renderer.enabled);
 
-		// Home, then on to module 3 (HomeBaseRaycast's part: picking it as the destination).
+		// Home, then on to module 3, picked as the destination.
 		Enter("PlatformMod1");
-		GameScene.Set(S.Get<teleport>("PlatformHome"), "exit", S.Pads[2].transform);
+		Fire("DestinationMod3");
 		Enter("PlatformHome");
 		Fire("ArrowOnDeck1");
 		Assert.Equal("Arrowhead", Slot(2));
@@ -119,9 +100,8 @@ public class ItemsTests : HostTest
 	public void MatchesAndLabPasswordGoIntoJournalAndComeBackOnLoad()
 	{
 		Build("PlatformHome");
-		// HomeBaseRaycast's part on a Fire1 hit.
-		S["Matchbox"].GetComponent<AddToJournal>().AddMatchesToJournal();
-		S["Laptop"].GetComponent<AddToJournal>().AddLaptopToJournal();
+		Fire("Matchbox");
+		Fire("Laptop");
 		Assert.Equal(new[] { "Matches", "LabPassword", "HelpServiceTab1" }, new[] { 1, 2, 3 }.Select(Slot));
 		Assert.True(General.matchboxDone);
 		Assert.False(S["Matchbox"].renderer.enabled);
@@ -131,7 +111,6 @@ public class ItemsTests : HostTest
 		AddToJournal.helptab = General.matchboxDone = false;
 		Application.LoadLevel(1);
 		S = GameScene.Current;
-		WireItems();
 		Frame(2);
 		Assert.Equal(new[] { "Matches", "LabPassword", "HelpServiceTab1" }, new[] { 1, 2, 3 }.Select(Slot));
 		Assert.False(S["Matchbox"].renderer.enabled);
@@ -208,8 +187,8 @@ public class ItemsTests : HostTest
 	}
 
 	[Theory]
-	[InlineData("PlatformMod1", "StudentNote", "nerdmale", "NoteCaptions")]
-	[InlineData("PlatformMod2", "Tablet", "eltedor", "TabletCaptions")]
+	[InlineData("PlatformMod1", "StudentNote", "nerdmale", "studentnoteCaptions")]
+	[InlineData("PlatformMod2", "Tablet", "eltedor", "tabletCaptions")]
 	public void NarrationPropPlaysWithCardAndCaptions(string platform, string prop, string speaker, string captions)
 	{
 		OpeningSceneSetup.CCOn = true;
@@ -253,8 +232,7 @@ public class ItemsTests : HostTest
 		Frame(10);
 		Assert.Equal("homeMusic", music.clip.name);
 
-		// HomeBaseRaycast's part: module 1 picked as the destination.
-		GameScene.Set(S.Get<teleport>("PlatformHome"), "exit", S.Pads[0].transform);
+		Fire("DestinationMod1");
 		Enter("PlatformHome");
 		Assert.Equal("mod1Music", music.clip.name);
 	}
@@ -266,8 +244,8 @@ public class ItemsTests : HostTest
 		Enter("PlatformMod1");
 		Assert.Equal(0, S["Typist"].transform.childCount);
 
-		// HomeBaseRaycast's part: module 2 picked as the destination. Each pad is stepped off after use.
-		GameScene.Set(S.Get<teleport>("PlatformHome"), "exit", S.Pads[1].transform);
+		// Module 2 picked as the destination. Each pad is stepped off after use.
+		Fire("DestinationMod2");
 		Enter("PlatformHome");
 		Enter("PlatformMod2", "OnTriggerExit");
 		// Two minutes on, in one-second frames.

@@ -26,21 +26,12 @@ public class ModuleTests : HostTest
 	static void Click(GameObject go) { go.SendMessage("OnMouseDown"); }
 
 	/// <summary>The game scene resumed from a game saved in module m (General shows its room and turns
-	/// its raycaster on). The answer lines and module 4's raycaster are wired here.</summary>
+	/// its raycaster on).</summary>
 	void Enter(int m)
 	{
 		PlayerPrefs.SetString("Platform", "PlatformMod" + m);
 		scene = GameScene.Build();
 		mod = m;
-		foreach (string n in new[] { "1", "2", "3", "4" })
-			GameScene.Wire(scene.Get<MonoBehaviour>("GUIAnswer" + n), new { mod1QandA = scene.QandA, mod2QandA = scene.QandA,
-				mod3QandA = scene.QandA, mod4QandA = scene.QandA, cancelquestion = scene["GUICancel"] });
-		GameObject room4 = scene.Rooms[3];
-		var rc4 = scene.MainCamera.GetComponent<Mod4Raycast>();
-		foreach (string ps in new[] { "mushrooms", "conifer1", "conifer2", "snow", "cushionplant", "blueflowers", "dung", "conifer3", "cowparsnip", "lichen" })
-			GameScene.Set(rc4, ps + "Alpine", Child(room4, ps + "Alpine", typeof(ParticleSystem)));
-		for (int i = 1; i <= 10; i++) GameScene.Set(rc4, "Sphere" + i, room4.transform.Find("Sphere" + i).gameObject);
-		GameScene.Wire(rc4, new { mod4QandA = scene.QandA, questioncount = scene["GUIQuestionCount"] });
 		Frame(2);
 	}
 

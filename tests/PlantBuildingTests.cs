@@ -10,27 +10,15 @@ public class PlantBuildingTests : HostTest
 	GameObject Skeleton { get { return s.PlantPlatform.GetComponent<GetSkeleton>().skeleton; } }
 	string Points { get { return s["GUIScore"].guiText.text; } }
 
-	/// <summary>The game scene with the given points; the fields of the build scripts wired as the
-	/// scene does; the player steps on the platform and, given a holder's preview, picks that skeleton.</summary>
+	/// <summary>The game scene with the given points; the player steps on the platform and, given a holder's preview, picks that skeleton.</summary>
 	void Enter(int points = 50, string preview = "TreeSkel")
 	{
 		s = GameScene.Build();
-		WireBuild();
 		Frame(2);
 		new Score().TotalPoints = points;
 		s["BuildPlatform"].SendMessage("OnTriggerEnter", s.Player.collider);
 		Frame();
 		if (preview != null) { s[preview].SendMessage("OnMouseDown"); Frame(); }
-	}
-
-	void WireBuild()
-	{
-		GameScene.Wire(s.Get<BuildTrigger>("BuildPlatform"), new { rotateArrow = s["RotateArrow"], Skeltable = s["SkelTable"], Partstable = s["PartsTable"] });
-		foreach (PickOne p in s["PartsTable"].GetComponentsInChildren<PickOne>())
-			GameScene.Set(p, "highlighter", s[(p.name == "StemWithKnobs" ? "SwithK" : p.name) + "Highlighter"]);
-		for (int i = 1; i <= 6; i++)
-			GameScene.Wire(s.Get<PlantNameScript>("Garden" + i + "Label"), new { whichlabel = "Plant" + i, changename = s["GUINameChange"] });
-		GameScene.Set(s.Get<RotatePlant>("RotatePlant"), "rotationspeed", 90f);
 	}
 
 	/// <summary>Picks an add-on on the palette and clicks a node with it.</summary>
@@ -294,7 +282,6 @@ public class PlantBuildingTests : HostTest
 
 		Application.LoadLevel(1);
 		s = GameScene.Current;
-		WireBuild();
 		Frame(3);
 
 		Assert.Equal("GLOBE", s["Garden2Label"].guiText.text);

@@ -27,8 +27,6 @@ public class TossGameTests : HostTest
 	{
 		if (platform != null) PlayerPrefs.SetString("Platform", platform);
 		s = GameScene.Build();
-		GameScene.Wire(s["GUITextMessages"].AddComponent<TextMessages>(), new { PlantSelection = s["PlantSelection"], s.PlantCamera,
-			Fire = s["GUIFire"], ShotCounter = s["GUIShotCounter"] });
 		Frame(2);
 	}
 
@@ -39,18 +37,18 @@ public class TossGameTests : HostTest
 		s.Rooms[m - 1].SetActive(true);
 	}
 
-	/// <summary>At the cannon, as the Home Base raycaster leaves the player there; then Start clicked.</summary>
+	/// <summary>At the cannon, by a click on the water cannon's nozzle at Home Base; then Start clicked.</summary>
 	void Enter(bool start = true)
 	{
 		Load();
-		s.PTGameIsland.SetActive(true);
-		s.PTGameContainers.SetActive(true);
-		s.PTCamera.camera.enabled = true;
-		s.MainCamera.camera.enabled = false;
-		s["GUIMagnifier"].guiTexture.enabled = false;
-		foreach (MonoBehaviour look in new MonoBehaviour[] { s.MainCamera.GetComponent<HomeBaseRaycast>(), s.MainCamera.GetComponent<MouseLook>(),
-			s.Player.GetComponent<MouseLook>(), s["NozzleFinal"].GetComponent<MyMouseLook>() }) look.enabled = false;
+		// The first click of the game only gives it focus (Focus).
+		Engine.PressButton("Fire1");
 		Frame();
+		s.LookAt(s["Nozzle"]);
+		Engine.PressButton("Fire1");
+		Frame();
+		Assert.True(s.PTCamera.camera.enabled && s.PTGameIsland.activeSelf && s.PTGameContainers.activeSelf);
+		Assert.False(s.MainCamera.camera.enabled || s.MainCamera.GetComponent<HomeBaseRaycast>().enabled || s.Player.GetComponent<MouseLook>().enabled);
 		if (start) s["GUIPTStartButtonBG"].SendMessage("OnMouseDown");
 		Frame();
 	}

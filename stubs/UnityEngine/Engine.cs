@@ -30,6 +30,8 @@ namespace UnityEngine
 			Application.loadedLevel = 0;
 			Application.isQuitting = false;
 			Time.time = 0f;
+			Time.deltaTime = 0.02f;
+			Screen.SetResolution(1024, 768, false);
 			frameCount = 0;
 			errors.Clear();
 			GUI.skin = null;
