@@ -16,6 +16,13 @@ public class Answer1 : MonoBehaviour {
 	public GameObject cancelquestion;
 	
 	void OnMouseDown(){
+		Choose("1");
+	}
+	
+	/// <summary>
+	/// What a click on any answer line does, with that line's number.
+	/// </summary>
+	protected void Choose(string answer){
 		// The object's done flag is the once-per-question guard: it is still clear while the
 		// question is open (the raycasters only open objects without it, and Cancel clears it), so
 		// only the first click on any of the four answers counts.
@@ -23,16 +30,16 @@ public class Answer1 : MonoBehaviour {
 			return;
 		
 		if (WhichMod == "Mod1"){
-			mod1QandA.RightAnswer("1");
+			mod1QandA.RightAnswer(answer);
 			}
 		else if (WhichMod == "Mod2"){
-			mod2QandA.RightAnswer("1");
+			mod2QandA.RightAnswer(answer);
 			}
 		else if (WhichMod == "Mod3"){
-			mod3QandA.RightAnswer("1");
+			mod3QandA.RightAnswer(answer);
 			}
 		else if (WhichMod == "Mod4"){
-			mod4QandA.RightAnswer("1");
+			mod4QandA.RightAnswer(answer);
 			}
 		
 		// QuestionDone turns the cancel button back on when the panel closes.
