@@ -47,7 +47,7 @@ public class TossGameTests : HostTest
 		s.LookAt(s["Nozzle"]);
 		Engine.PressButton("Fire1");
 		Frame();
-		Assert.True(s.PTCamera.camera.enabled && s.PTGameIsland.activeSelf && s.PTGameContainers.activeSelf);
+		Assert.True(s.PTCamera.camera.enabled && s.PTGameIsland.activeSelf && s.PTGameContainers.activeSelf && s["Nozzle"].audio.isPlaying);
 		Assert.False(s.MainCamera.camera.enabled || s.MainCamera.GetComponent<HomeBaseRaycast>().enabled || s.Player.GetComponent<MouseLook>().enabled);
 		if (start) s["GUIPTStartButtonBG"].SendMessage("OnMouseDown");
 		Frame();
