@@ -141,7 +141,7 @@ public class GameScene
 		for (int i = 1; i <= n; i++) Set(c, prefix + i, get(i));
 	}
 
-	static readonly Type[] artTypes = { typeof(Texture2D), typeof(Texture), typeof(AudioClip), typeof(GUISkin), typeof(Material), typeof(Font) };
+	static readonly Type[] artTypes = { typeof(Texture2D), typeof(Texture), typeof(AudioClip), typeof(GUISkin), typeof(Material) };
 	/// <summary>Blank placeholder art for every empty public art field of the game's scripts.</summary>
 	static void FillArt(GameObject root)
 	{
@@ -168,7 +168,7 @@ public class GameScene
 		Player = Go("FirstPersonController", null, typeof(CharacterController), typeof(CharacterMotor), typeof(MouseLook), typeof(Rigidbody), AN, typeof(PlayerCrouch));
 		Player.tag = "Player";
 		Player.transform.position = new Vector3(0, 1, -20);
-		MainCamera = Go("MainCamera", Player, CAM, typeof(MouseLook), typeof(AudioListener), AS, typeof(HomeBaseRaycast),
+		MainCamera = Go("MainCamera", Player, CAM, typeof(MouseLook), AS, typeof(HomeBaseRaycast),
 			typeof(Mod1Raycast), typeof(Mod2Raycast), typeof(Mod3Raycast), typeof(Mod4Raycast));
 		MainCamera.tag = "MainCamera";
 		foreach (MonoBehaviour rc in new MonoBehaviour[] { MainCamera.GetComponent<Mod1Raycast>(), MainCamera.GetComponent<Mod2Raycast>(),

@@ -216,7 +216,11 @@ public class TossGameTests : HostTest
 		s[zone].SendMessage("OnTriggerEnter", s.Player.collider);
 		s[zone].SendMessage("OnTriggerEnter", s.Player.collider);
 
-		Assert.Single(Object.FindObjectsOfType(typeof(DestroyScript)), d => d.name == creature + "(Clone)");
+		// Just one came out: with it gone, none is left.
+		GameObject one = GameObject.Find(creature + "(Clone)");
+		Assert.NotNull(one.GetComponent<DestroyScript>());
+		Object.Destroy(one);
+		Assert.Null(GameObject.Find(creature + "(Clone)"));
 	}
 
 	[Fact]

@@ -1,7 +1,6 @@
 // Stand-ins for Unity's built-in components and assets. They keep their state (text, textures,
 // colours, what is playing, velocity...) and render, play or simulate nothing. Art that a scene or
 // prefab would hold (textures, audio clips, materials) is a blank placeholder object.
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -11,16 +10,11 @@ namespace UnityEngine
 	}
 
 	public class Texture : Object { }
-	public class Texture2D : Texture
-	{
-		public Texture2D() { }
-		public Texture2D(int width, int height) { }
-	}
+	public class Texture2D : Texture { }
 	public class AudioClip : Object
 	{
 		public float length;
 	}
-	public class Font : Object { }
 
 	public class Material : Object
 	{
@@ -48,7 +42,6 @@ namespace UnityEngine
 		public FontStyle fontStyle;
 		public int fontSize;
 		public Vector2 pixelOffset;
-		public Font font;
 	}
 
 	public class GUITexture : GUIElement
@@ -61,65 +54,36 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float depth;
-		public float fieldOfView = 60f;
-		public static Camera main { get { return GameObject.FindWithTag("MainCamera")?.GetComponent<Camera>(); } }
-	}
-
-	public class AudioListener : Behaviour
-	{
-		public static float volume = 1f;
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool mute, loop, playOnAwake = true;
+		public bool mute, loop;
 		public float volume = 1f;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
 		public void PlayOneShot(AudioClip shot) { }
 		public void PlayOneShot(AudioClip shot, float volumeScale) { }
 	}
 
-	public class AnimationState
-	{
-		public string name;
-		public float speed = 1f, time;
-	}
-
 	public class Animation : Behaviour
 	{
-		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public AnimationClip clip;
+		/// <summary>The clip playing, by name ("" for the default clip); null when stopped.</summary>
 		public string playing { get; private set; }
 		public bool isPlaying { get { return playing != null; } }
-		public bool Play() { playing = clip != null ? clip.name : ""; return true; }
+		public bool Play() { playing = ""; return true; }
 		public bool Play(string name) { playing = name; return true; }
-		public void CrossFade(string name) { playing = name; }
-		public bool IsPlaying(string name) { return playing == name; }
 		public void Stop() { playing = null; }
-		public void Stop(string name) { if (playing == name) playing = null; }
-		public AnimationState this[string name]
-		{
-			get
-			{
-				if (!states.TryGetValue(name, out AnimationState s)) states[name] = s = new AnimationState { name = name };
-				return s;
-			}
-		}
 	}
-	public class AnimationClip : Object { }
 
 	public class Renderer : Component
 	{
 		public bool enabled = true;
 		Material[] mats = { new Material() };
 		public Material material { get { return mats[0]; } set { mats[0] = value; } }
-		public Material sharedMaterial { get { return mats[0]; } set { mats[0] = value; } }
 		public Material[] materials { get { return mats; } set { mats = value; } }
-		public Material[] sharedMaterials { get { return mats; } set { mats = value; } }
 		internal override Component CopyComponent()
 		{
 			var r = (Renderer)Copy();
@@ -128,9 +92,7 @@ namespace UnityEngine
 		}
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
 	public class LineRenderer : Renderer { }
-	public class ParticleRenderer : Renderer { }
 
 	public class Collider : Component
 	{
@@ -142,9 +104,6 @@ namespace UnityEngine
 		public Vector3 center;
 		public Vector3 size = Vector3.one;
 	}
-	public class SphereCollider : Collider { }
-	public class CapsuleCollider : Collider { }
-	public class MeshCollider : Collider { }
 	public class CharacterController : Collider { }
 
 	public class Collision
@@ -157,23 +116,20 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public bool useGravity = true, isKinematic;
-		public float mass = 1f;
-		public void AddForce(Vector3 force) { velocity += force / mass; }
+		public bool useGravity = true;
+		/// <summary>A force over one step adds to the velocity (unit mass).</summary>
+		public void AddForce(Vector3 force) { velocity += force; }
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
 	}
 
 	public class Light : Behaviour
 	{
-		public float intensity = 1f;
-		public Color color = Color.white;
 	}
 
 	public class ParticleSystem : Component
 	{
 		public bool isPlaying { get; private set; }
 		public float startSize = 1f;
-		public bool enableEmission = true;
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 	}

@@ -69,7 +69,6 @@ namespace UnityEngine
 		public static void Type(string text)
 		{
 			GUI.typed += text;
-			Input.inputString += text;
 		}
 
 		static void ClearInput()
@@ -78,7 +77,6 @@ namespace UnityEngine
 			Input.keysDown.Clear();
 			Input.buttonsDown.Clear();
 			Input.axes.Clear();
-			Input.inputString = "";
 			GUI.click = null;
 			GUI.typed = "";
 		}

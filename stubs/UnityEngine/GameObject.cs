@@ -10,7 +10,6 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool keep;
 		bool activeFlag = true;
 		public string tag = "Untagged";
 		public int layer;
@@ -28,9 +27,7 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeFlag; } }
 		public bool activeInHierarchy { get { return activeFlag && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public void SetActive(bool value) { activeFlag = value; }
-		public bool CompareTag(string t) { return tag == t; }
 
 		public static GameObject Find(string name)
 		{
@@ -51,7 +48,6 @@ namespace UnityEngine
 		{
 			return Scene.objects.Where(o => o.tag == tag && o.activeInHierarchy).ToArray();
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -92,7 +88,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return Shortcut<Rigidbody>(); } }
 		public Light light { get { return Shortcut<Light>(); } }
 		public ParticleSystem particleSystem { get { return Shortcut<ParticleSystem>(); } }
-		public ParticleEmitter particleEmitter { get { return Shortcut<ParticleEmitter>(); } }
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 		public void SendMessage(string methodName, object value)

@@ -50,28 +50,7 @@ namespace UnityEngine
 			if (t > 0f) { Scene.delayed.Add(new KeyValuePair<float, Object>(Time.time + t, obj)); return; }
 			obj.DestroyNow();
 		}
-		public static void DestroyImmediate(Object obj) { Destroy(obj); }
 		internal virtual void DestroyNow() { destroyed = true; }
-
-		public static void DontDestroyOnLoad(Object target)
-		{
-			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-			if (go != null) go.transform.root.gameObject.keep = true;
-		}
-
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			var found = new List<Object>();
-			foreach (GameObject go in Scene.objects.ToArray())
-			{
-				if (!go.activeInHierarchy) continue;
-				if (type.IsInstanceOfType(go)) found.Add(go);
-				found.AddRange(go.components.Where(type.IsInstanceOfType));
-			}
-			return found.ToArray();
-		}
 	}
 
 	/// <summary>The scene: every live GameObject, what waits for a delayed Destroy, the level.</summary>
@@ -88,7 +67,6 @@ namespace UnityEngine
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
-		public bool CompareTag(string t) { return owner.tag == t; }
 
 		public GUIText guiText { get { return owner.guiText; } }
 		public GUITexture guiTexture { get { return owner.guiTexture; } }
@@ -100,7 +78,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
 		public Light light { get { return owner.light; } }
 		public ParticleSystem particleSystem { get { return owner.particleSystem; } }
-		public ParticleEmitter particleEmitter { get { return owner.particleEmitter; } }
 
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
@@ -133,8 +110,6 @@ namespace UnityEngine
 		internal List<Coroutine> routines = new List<Coroutine>();
 		public bool useGUILayout = true;
 
-		public static void print(object message) { Debug.Log(message); }
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			var co = new Coroutine(routine, this, null);
@@ -152,15 +127,6 @@ namespace UnityEngine
 			routines.Add(co);
 			co.Step();
 			return co;
-		}
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine co in routines.Where(r => r.method == methodName).ToArray()) co.Stop();
-		}
-		public void StopCoroutine(Coroutine routine) { routine?.Stop(); }
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine co in routines.ToArray()) co.Stop();
 		}
 	}
 

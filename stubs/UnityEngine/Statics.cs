@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Return = 13, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Return = 13, Escape = 27 }
 	public enum CursorMode { Auto, ForceSoftware }
 	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
@@ -26,7 +26,6 @@ namespace UnityEngine
 		internal static readonly HashSet<string> keys = new HashSet<string>(), keysDown = new HashSet<string>(), buttonsDown = new HashSet<string>();
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static Vector3 mousePosition { get; internal set; }
-		public static string inputString { get; internal set; } = "";
 
 		internal static string KeyName(KeyCode key) { return key.ToString().ToLowerInvariant(); }
 		public static bool GetKey(string name) { return keys.Contains(name) || keysDown.Contains(name); }
@@ -41,7 +40,6 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; set; } = 0.02f;
-		public static float timeScale = 1f;
 	}
 
 	public struct Resolution
@@ -79,11 +77,11 @@ namespace UnityEngine
 		public static bool isQuitting { get; internal set; }
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 
-		/// <summary>Clears the scene but for the objects kept by DontDestroyOnLoad, then builds the level.</summary>
+		/// <summary>Clears the scene, then builds the level.</summary>
 		public static void LoadLevel(int index)
 		{
 			foreach (GameObject go in Scene.objects.ToArray())
-				if (go.transform.parent == null && !go.keep) go.DestroyNow();
+				if (go.transform.parent == null) go.DestroyNow();
 			loadedLevel = index;
 			if (builders.TryGetValue(index, out Action build)) build();
 		}
@@ -171,9 +169,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
-		public Transform transform { get { return collider?.transform; } }
 	}
 
 	public static class Physics
@@ -208,7 +203,7 @@ namespace UnityEngine
 					if (along <= distance && along < best)
 					{
 						best = along;
-						hitInfo = new RaycastHit { collider = c, point = origin + dir * along, distance = along };
+						hitInfo = new RaycastHit { collider = c };
 					}
 				}
 			}
@@ -246,8 +241,6 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log(object message) { Console.Error.WriteLine(message); }
-		public static void LogWarning(object message) { Console.Error.WriteLine(message); }
 		public static void LogError(object message) { Console.Error.WriteLine(message); }
 	}
 }

@@ -42,7 +42,6 @@ namespace UnityEngine
 				rotation = rot;
 			}
 		}
-		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
 		public Vector3 position
 		{
@@ -59,8 +58,6 @@ namespace UnityEngine
 		public Vector3 lossyScale { get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -71,22 +68,11 @@ namespace UnityEngine
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
-		public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-		public void Rotate(Vector3 eulers, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulers);
-			if (relativeTo == Space.Self) localRotation = localRotation * q;
-			else rotation = q * rotation;
-		}
+		/// <summary>Turns by Euler angles about the object's own axes.</summary>
+		public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
-		public void Rotate(Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
-
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
-		}
+		/// <summary>Moves along the object's own axes.</summary>
+		public void Translate(Vector3 translation) { position += TransformDirection(translation); }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 
 		public int childCount { get { return children.Count; } }
@@ -101,9 +87,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild(string name) { return Find(name); }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 	}
-
-	public enum Space { World, Self }
 }
