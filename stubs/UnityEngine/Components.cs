@@ -11,10 +11,7 @@ namespace UnityEngine
 
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
-	public class AudioClip : Object
-	{
-		public float length;
-	}
+	public class AudioClip : Object { }
 
 	public class Material : Object
 	{
@@ -86,7 +83,7 @@ namespace UnityEngine
 		public Material[] materials { get { return mats; } set { mats = value; } }
 		internal override Component CopyComponent()
 		{
-			var r = (Renderer)Copy();
+			var r = (Renderer)base.CopyComponent();
 			r.mats = System.Array.ConvertAll(mats, m => new Material(m));
 			return r;
 		}
@@ -119,7 +116,6 @@ namespace UnityEngine
 		public bool useGravity = true;
 		/// <summary>A force over one step adds to the velocity (unit mass).</summary>
 		public void AddForce(Vector3 force) { velocity += force; }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
 	}
 
 	public class Light : Behaviour

@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -129,20 +128,15 @@ namespace UnityEngine
 		}
 		static bool Live(MonoBehaviour s) { return !s.destroyed && s.gameObject != null && s.gameObject.activeInHierarchy; }
 
-		static void Run(MonoBehaviour s, string message)
-		{
-			if (Messages.Find(s.GetType(), message, null) == null) return;
-			Guard(() => Messages.Call(s, message, null, true));
-		}
+		static void Run(MonoBehaviour s, string message) { Guard(() => Messages.Call(s, message, null)); }
 
 		static void Guard(Action a)
 		{
 			try { a(); }
 			catch (Exception e)
 			{
-				Exception inner = e is TargetInvocationException t && t.InnerException != null ? t.InnerException : e;
-				errors.Add(inner);
-				Debug.LogError(inner);
+				errors.Add(e);
+				Debug.LogError(e);
 			}
 		}
 	}

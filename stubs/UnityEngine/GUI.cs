@@ -9,23 +9,21 @@ namespace UnityEngine
 	public class GUIStyle
 	{
 		public int fontSize;
-		public FontStyle fontStyle;
 	}
 
 	public class GUISkin : Object
 	{
-		public GUIStyle label = new GUIStyle(), button = new GUIStyle(), box = new GUIStyle(), textField = new GUIStyle();
+		public GUIStyle label = new GUIStyle();
 	}
 
 	public class GUIContent
 	{
 		public string text, tooltip;
-		public Texture image;
 		public GUIContent(string text) { this.text = text; }
 		public GUIContent(string text, string tooltip) { this.text = text; this.tooltip = tooltip; }
 	}
 
-	public enum EventType { MouseDown, MouseUp, KeyDown, KeyUp, Repaint, Layout }
+	public enum EventType { KeyDown, Repaint }
 
 	public class Event
 	{
@@ -82,7 +80,6 @@ namespace UnityEngine
 		}
 
 		public static void Label(Rect position, string text) { Record(position, text, null); }
-		public static void Label(Rect position, GUIContent content) { Record(position, content.text, content.image); }
 		public static void Box(Rect position, string text) { Record(position, text, null); }
 		public static void DrawTexture(Rect position, Texture image) { Record(position, null, image); }
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { Record(position, null, image); }
@@ -90,7 +87,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text) { return Button(position, new GUIContent(text)); }
 		public static bool Button(Rect position, GUIContent content)
 		{
-			Record(position, content.text, content.image);
+			Record(position, content.text, null);
 			Hover(position, content);
 			return Clicked(position);
 		}

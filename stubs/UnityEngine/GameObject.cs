@@ -77,22 +77,21 @@ namespace UnityEngine
 				foreach (GameObject o in child.gameObject.Hierarchy()) yield return o;
 		}
 
-		T Shortcut<T>() where T : Component { return GetComponent<T>(); }
-		public GUIText guiText { get { return Shortcut<GUIText>(); } }
-		public GUITexture guiTexture { get { return Shortcut<GUITexture>(); } }
-		public Camera camera { get { return Shortcut<Camera>(); } }
-		public AudioSource audio { get { return Shortcut<AudioSource>(); } }
-		public Animation animation { get { return Shortcut<Animation>(); } }
-		public Renderer renderer { get { return Shortcut<Renderer>(); } }
-		public Collider collider { get { return Shortcut<Collider>(); } }
-		public Rigidbody rigidbody { get { return Shortcut<Rigidbody>(); } }
-		public Light light { get { return Shortcut<Light>(); } }
-		public ParticleSystem particleSystem { get { return Shortcut<ParticleSystem>(); } }
+		public GUIText guiText { get { return GetComponent<GUIText>(); } }
+		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public Animation animation { get { return GetComponent<Animation>(); } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+		public Light light { get { return GetComponent<Light>(); } }
+		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 		public void SendMessage(string methodName, object value)
 		{
-			foreach (Component c in components.OfType<MonoBehaviour>().ToArray()) Messages.Call(c, methodName, value, true);
+			foreach (Component c in components.OfType<MonoBehaviour>().ToArray()) Messages.Call(c, methodName, value);
 		}
 		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null); }
 		public void BroadcastMessage(string methodName, object value)
@@ -114,7 +113,7 @@ namespace UnityEngine
 		internal GameObject Clone(Transform parent)
 		{
 			var map = new Dictionary<Object, Object>();
-			GameObject copy = CloneInto(parent, map, this == null ? "" : name + "(Clone)");
+			GameObject copy = CloneInto(parent, map, name + "(Clone)");
 			foreach (Component c in map.Values.OfType<Component>())
 				for (Type t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -146,12 +145,12 @@ namespace UnityEngine
 
 	public partial class Component
 	{
-		internal Component Copy()
+		/// <summary>A copy for Instantiate: field values copied; a script starts over.</summary>
+		internal virtual Component CopyComponent()
 		{
 			var c = (Component)MemberwiseClone();
 			if (c is MonoBehaviour mb) { mb.routines = new List<Coroutine>(); mb.awoken = mb.started = false; }
 			return c;
 		}
-		internal virtual Component CopyComponent() { return Copy(); }
 	}
 }

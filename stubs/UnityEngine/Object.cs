@@ -110,9 +110,10 @@ namespace UnityEngine
 		internal List<Coroutine> routines = new List<Coroutine>();
 		public bool useGUILayout = true;
 
+		/// <summary>Runs the routine at once up to its first wait, then once a frame.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			var co = new Coroutine(routine, this, null);
+			var co = new Coroutine(routine, this);
 			routines.Add(co);
 			co.Step();
 			return co;
@@ -122,11 +123,7 @@ namespace UnityEngine
 		{
 			MethodInfo m = Messages.Find(GetType(), methodName, value);
 			if (m == null) throw new MissingMethodException(GetType().Name, methodName);
-			var args = m.GetParameters().Length == 0 ? null : new[] { Messages.Convert(value, m.GetParameters()[0].ParameterType) };
-			var co = new Coroutine((IEnumerator)m.Invoke(this, args), this, methodName);
-			routines.Add(co);
-			co.Step();
-			return co;
+			return StartCoroutine((IEnumerator)Messages.Invoke(this, m, value));
 		}
 	}
 
@@ -143,17 +140,15 @@ namespace UnityEngine
 	{
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		readonly MonoBehaviour owner;
-		internal readonly string method;
 		float waitUntil = float.MinValue;
 		Coroutine waitFor;
 		internal bool done;
 		internal int lastFrame = -1;
 
-		internal Coroutine(IEnumerator routine, MonoBehaviour owner, string method)
+		internal Coroutine(IEnumerator routine, MonoBehaviour owner)
 		{
 			stack.Push(routine);
 			this.owner = owner;
-			this.method = method;
 		}
 
 		internal void Stop()
@@ -162,7 +157,7 @@ namespace UnityEngine
 			owner.routines.Remove(this);
 		}
 
-		/// <summary>Runs the routine on to its next wait; false once it has finished.</summary>
+		/// <summary>Runs the routine on to its next wait; once it has finished, it is stopped.</summary>
 		internal void Step()
 		{
 			// Started between frames, it is stepped again in the next one.
@@ -218,21 +213,21 @@ namespace UnityEngine
 			return value;
 		}
 
-		internal static bool Call(Component target, string name, object value, bool allowParamless)
+		/// <summary>Calls the method with the value converted; what it throws comes out as thrown.</summary>
+		internal static object Invoke(Component target, MethodInfo m, object value)
+		{
+			ParameterInfo[] ps = m.GetParameters();
+			try { return m.Invoke(target, ps.Length == 0 ? null : new[] { Convert(value, ps[0].ParameterType) }); }
+			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+		}
+
+		/// <summary>The named method on the target, if it has one; a method that returns an
+		/// IEnumerator is started as a coroutine.</summary>
+		internal static void Call(Component target, string name, object value)
 		{
 			MethodInfo m = Find(target.GetType(), name, value);
-			if (m == null) return false;
-			ParameterInfo[] ps = m.GetParameters();
-			object result;
-			try { result = m.Invoke(target, ps.Length == 0 ? null : new[] { Convert(value, ps[0].ParameterType) }); }
-			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
-			if (result is IEnumerator routine && target is MonoBehaviour mb)
-			{
-				var co = new Coroutine(routine, mb, name);
-				mb.routines.Add(co);
-				co.Step();
-			}
-			return true;
+			if (m == null) return;
+			if (Invoke(target, m, value) is IEnumerator routine && target is MonoBehaviour mb) mb.StartCoroutine(routine);
 		}
 	}
 }

@@ -29,7 +29,6 @@ namespace UnityEngine
 
 		internal static string KeyName(KeyCode key) { return key.ToString().ToLowerInvariant(); }
 		public static bool GetKey(string name) { return keys.Contains(name) || keysDown.Contains(name); }
-		public static bool GetKey(KeyCode key) { return GetKey(KeyName(key)); }
 		public static bool GetKeyDown(string name) { return keysDown.Contains(name); }
 		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(KeyName(key)); }
 		public static bool GetButtonDown(string name) { return buttonsDown.Contains(name); }
@@ -87,15 +86,15 @@ namespace UnityEngine
 		}
 		public static void LoadLevel(string name)
 		{
-			int index = levels.FindIndex(l => string.Equals(l, name, StringComparison.OrdinalIgnoreCase));
+			int index = LevelIndex(name);
 			if (index < 0) throw new ArgumentException("Level '" + name + "' is not in the build settings.");
 			LoadLevel(index);
 		}
 		/// <summary>Level names are matched without regard to case.</summary>
-		public static bool CanStreamedLevelBeLoaded(string name) { return levels.Any(l => string.Equals(l, name, StringComparison.OrdinalIgnoreCase)); }
-		public static bool CanStreamedLevelBeLoaded(int index) { return index < levels.Count; }
+		static int LevelIndex(string name) { return levels.FindIndex(l => string.Equals(l, name, StringComparison.OrdinalIgnoreCase)); }
+		/// <summary>Every level is fully there: nothing is streamed.</summary>
+		public static bool CanStreamedLevelBeLoaded(string name) { return LevelIndex(name) >= 0; }
 		public static float GetStreamProgressForLevel(int index) { return 1f; }
-		public static float GetStreamProgressForLevel(string name) { return 1f; }
 		/// <summary>Records that the game asked to quit; the host ends its frames.</summary>
 		public static void Quit()
 		{
@@ -134,12 +133,11 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Prefs[key] = value; }
 		public static void SetFloat(string key, float value) { Prefs[key] = value; }
 		public static void SetString(string key, string value) { Prefs[key] = value; }
+		/// <summary>A missing key, or one of another type, reads as 0 or "".</summary>
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return Prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { return Prefs.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
+		public static float GetFloat(string key) { return Prefs.TryGetValue(key, out object v) && v is float f ? f : 0f; }
+		public static string GetString(string key) { return Prefs.TryGetValue(key, out object v) && v is string s ? s : ""; }
 
 		public static void Save()
 		{

@@ -16,7 +16,7 @@ namespace UnityEngine
 
 		internal override Component CopyComponent()
 		{
-			var t = (Transform)Copy();
+			var t = (Transform)base.CopyComponent();
 			t.children = new List<Transform>();
 			t.parentTransform = null;
 			return t;
