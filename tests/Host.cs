@@ -39,14 +39,6 @@ public abstract class HostTest
 		return new GameObject(name, components);
 	}
 
-	/// <summary>A child object under a parent.</summary>
-	protected static GameObject Child(GameObject parent, string name, params Type[] components)
-	{
-		GameObject go = Make(name, components);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
 	/// <summary>Missing art: a blank placeholder asset.</summary>
 	protected static T Art<T>(string name) where T : UnityEngine.Object, new()
 	{
@@ -57,6 +49,13 @@ public abstract class HostTest
 	protected static void Frame(int count = 1)
 	{
 		Engine.Frames(count);
+		Assert.Empty(Engine.errors);
+	}
+
+	/// <summary>Runs frames for the given seconds and fails on anything a script threw.</summary>
+	protected static void Run(float seconds)
+	{
+		Engine.RunFor(seconds);
 		Assert.Empty(Engine.errors);
 	}
 }

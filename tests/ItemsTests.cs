@@ -250,7 +250,8 @@ public class ItemsTests : HostTest
 		Enter("PlatformMod2", "OnTriggerExit");
 		// Two minutes on, in one-second frames.
 		Time.deltaTime = 1f;
-		try { Engine.RunFor(121); } finally { Time.deltaTime = 0.02f; }
+		Engine.RunFor(121);
+		Time.deltaTime = 0.02f;
 		Enter("PlatformMod2");
 		S.Get<Typist>("Typist").MakeTypist();
 		Assert.Equal(1, S["Typist"].transform.childCount);

@@ -27,13 +27,13 @@ public class MenuBasicsTests : HostTest
 	public void SavedSpeedIsReadOnceInOpeningScene()
 	{
 		PlayerPrefs.SetFloat("playerspeed", 2.5f);
-		Make("OpeningSceneStuff", typeof(SpeedConstants));
+		new OpeningScene();
 		Frame();
 		Assert.Equal(2.5f, SpeedConstants.speedValue);
 
 		PlayerPrefs.SetFloat("playerspeed", 0.5f);
+		Engine.OnLevelLoad(0, () => new OpeningScene());
 		Application.LoadLevel(0);
-		Make("OpeningSceneStuff", typeof(SpeedConstants));
 		Frame();
 		Assert.Equal(2.5f, SpeedConstants.speedValue);
 	}
@@ -41,20 +41,18 @@ public class MenuBasicsTests : HostTest
 	[Fact]
 	public void QualityChoiceSetsLevelAndMovesIcon()
 	{
-		GameObject icon = Make("QualityIcon", typeof(GUITexture));
-		GameObject good = Make("Good", typeof(GUITexture), typeof(quality));
-		good.GetComponent<quality>().icon = icon;
-		good.GetComponent<quality>().MenuItems = new[] { Art<Texture2D>("item"), Art<Texture2D>("itemhover") };
 		QualitySettings.SetQualityLevel(0);
+		OpeningScene scene = new OpeningScene();
 		Frame();
-		Assert.Equal(-415f, icon.guiTexture.pixelInset.y);
+		Assert.Equal(-415f, scene.icon.guiTexture.pixelInset.y);
 
+		GameObject good = GameObject.Find("Good");
 		good.SendMessage("OnMouseDown");
 
 		Assert.Equal(3, QualitySettings.GetQualityLevel());
-		Assert.Equal(-505f, icon.guiTexture.pixelInset.y);
+		Assert.Equal(-505f, scene.icon.guiTexture.pixelInset.y);
 		good.SendMessage("OnMouseEnter");
-		Assert.Equal("itemhover", good.guiTexture.texture.name);
+		Assert.Equal("GoodHover", good.guiTexture.texture.name);
 	}
 
 	[Fact]

@@ -47,12 +47,6 @@ public class ModuleTests : HostTest
 		Frame();
 	}
 
-	static void Wait(float seconds)
-	{
-		Engine.RunFor(seconds);
-		Assert.Empty(Engine.errors);
-	}
-
 	string[] Line(int line)
 	{
 		return ((TextAsset)Resources.Load("PlantQuestionsMod" + mod + ".1", typeof(TextAsset))).text.Split('\n')[line].Split('*');
@@ -90,7 +84,7 @@ public class ModuleTests : HostTest
 		Assert.Equal(Color.green, Text("GUIAnswer" + right).material.color);
 		Assert.False(scene["GUICancel"].activeSelf);
 		Assert.True(Done(flag));
-		Wait(3.1f);
+		Run(3.1f);
 		Assert.Equal("10", Text("GUIScore").text);
 		Assert.Equal("FACTOID: \n" + w[8].Replace("NEWLINE", "\n"), Text("GUIExplain").text);
 		Assert.True(Text("GUIExplain").enabled && scene.Get<GUITexture>("GUIBack").enabled);
@@ -102,7 +96,7 @@ public class ModuleTests : HostTest
 		// A second click on the same question, on another line, changes nothing.
 		int other = right % 4 + 1;
 		Click(scene["GUIAnswer" + other]);
-		Wait(3.1f);
+		Run(3.1f);
 		Assert.Equal(Color.white, Text("GUIAnswer" + other).material.color);
 		Assert.Equal("10", Text("GUIScore").text);
 		Assert.Equal(1, new Score().CorrectQuestions);
@@ -121,7 +115,7 @@ public class ModuleTests : HostTest
 		Frame();
 		Assert.Equal(Color.red, Text("GUIAnswer" + wrong).material.color);
 		Assert.Equal(Color.green, Text("GUIAnswer" + right).material.color);
-		Wait(2.1f);
+		Run(2.1f);
 		Assert.True(Text("GUIExplain").enabled);
 		Assert.Equal("1 of 10 questions answered in this module", Text("GUIQuestionCount").text);
 		Assert.Equal("0", Text("GUIScore").text);
@@ -133,7 +127,7 @@ public class ModuleTests : HostTest
 	void Answer(int line)
 	{
 		Click(scene["GUIAnswer" + Line(line)[1]]);
-		Wait(3.1f);
+		Run(3.1f);
 	}
 
 	[Fact]

@@ -17,12 +17,6 @@ public class TossGameTests : HostTest
 		{ "Aubergine", "Barrel1Collider" }, { "Bread", "BagCollider" }, { "Leek", "BoxCollider" }, { "Mushroom", "TireCollider" },
 		{ "Potato", "CrateCollider" }, { "Carrot", "Barrel2Collider" } };
 
-	static void Run(float seconds)
-	{
-		Engine.RunFor(seconds);
-		Assert.Empty(Engine.errors);
-	}
-
 	void Load(string platform = null)
 	{
 		if (platform != null) PlayerPrefs.SetString("Platform", platform);
