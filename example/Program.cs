@@ -1,9 +1,11 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
 /// The start: plays the engine's part for the opening scene, prints what the menu shows, then
-/// clicks New Game as a player would (again on OK when a save exists) and prints the level loaded.
+/// clicks New Game as a player would (again on OK when a save exists) and prints what the game
+/// scene shows after its first frames.
 /// </summary>
 public static class Program
 {
@@ -13,7 +15,7 @@ public static class Program
 	{
 		Engine.SetLevels("Scene1", "island");
 		Engine.OnLevelLoad(0, () => new OpeningScene());
-		Engine.OnLevelLoad(1, () => Console.WriteLine("(the game scene would be built here)"));
+		Engine.OnLevelLoad(1, () => new GameScene());
 		var scene = new OpeningScene();
 		Engine.Frames(2);
 
@@ -34,5 +36,13 @@ public static class Program
 			label.SendMessage("OnMouseDown");
 		}
 		Console.WriteLine("Level loaded: " + Application.loadedLevel + " (" + Application.loadedLevelName + ")");
+
+		GameScene game = GameScene.Current;
+		Engine.Frames(3);
+		Console.WriteLine("Score shown: " + game["GUIScore"].guiText.text + ", answered: " + new Score().AnsweredQuestions);
+		Console.WriteLine("Rooms on: " + string.Join(", ", game.HomeBaseRooms.Concat(game.Rooms).Where(r => r.activeSelf).Select(r => r.name)));
+		Console.WriteLine("Raycasters on: " + string.Join(", ", game.MainCamera.GetComponents<MonoBehaviour>().Where(r => r.enabled && r.GetType().Name.EndsWith("Raycast")).Select(r => r.GetType().Name)));
+		AudioSource music = game.MusicPlayer.audio;
+		Console.WriteLine("Music: " + (music.isPlaying ? music.clip.name : "none") + (music.mute ? " (muted)" : ""));
 	}
 }

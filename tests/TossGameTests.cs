@@ -55,10 +55,11 @@ public class TossGameTests : HostTest
 		return GameObject.FindGameObjectsWithTag(item ?? AllGlobal.plant).LastOrDefault(g => g.rigidbody.useGravity);
 	}
 
+	/// <summary>The item reaches the target, delivered as the engine would: a trigger gets OnTriggerEnter, a solid collider OnCollisionEnter.</summary>
 	void HitTarget(GameObject item, string target)
 	{
-		if (target == "FlowerCollider") s[target].SendMessage("OnCollisionEnter", new Collision { collider = item.collider });
-		else s[target].SendMessage("OnTriggerEnter", item.collider);
+		if (s[target].collider.isTrigger) s[target].SendMessage("OnTriggerEnter", item.collider);
+		else s[target].SendMessage("OnCollisionEnter", new Collision { collider = item.collider });
 	}
 
 	[Fact]
@@ -80,18 +81,23 @@ public class TossGameTests : HostTest
 	}
 
 	[Fact]
-	public void AimShowsTheIslandInTheLineOfFire()
+	public void TurningTheNozzleAimsAtTheNextIslandAndLabelsIt()
 	{
 		Enter();
-		s.FireLocation.transform.position = s["Fence"].transform.position - new Vector3(0, 0, 5);
+		s["NozzleFinal"].transform.position = s["Fence"].transform.position - new Vector3(0, 0, 4);
 		Frame();
-
 		Assert.True(s["YellowIslandID"].guiText.enabled);
-		Assert.False(s["GreenIslandID"].guiText.enabled);
+		Assert.Equal("Fence", Text("YellowIslandID"));
 
-		s.FireLocation.transform.position += new Vector3(0, 5, 0);
+		Engine.SetAxis("Mouse X", 9);		// 45 degrees right: the next target, 4 along
 		Frame();
 		Assert.False(s["YellowIslandID"].guiText.enabled);
+		Assert.True(s["PinkIslandID"].guiText.enabled);
+		Assert.Equal("Barrel1", Text("PinkIslandID"));
+
+		Engine.SetAxis("Mouse Y", 6);		// 30 degrees up: over every target
+		Frame();
+		Assert.False(s["PinkIslandID"].guiText.enabled);
 	}
 
 	[Fact]

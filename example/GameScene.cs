@@ -5,8 +5,8 @@ using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// The game scene (level 1) as the Unity scene holds it, for the tests of the game-scene jobs.
-/// Build() registers the level list ("Scene1" = 0, the opening scene; "island" = 1, as the older menu names it) and loads
+/// The host's part for the game scene (level 1), as the Unity scene holds it: the start registers it
+/// as level 1's builder, and the tests build the game scene through it. Build() registers the level list ("Scene1" = 0, the opening scene; "island" = 1, as the older menu names it) and loads
 /// level 1, whose builder makes every object the scripts look up by name, with their components,
 /// children (in GetChild order), tags, layers and colliders, and wires the public fields as the
 /// scene does. Art is blank placeholders: every public texture, clip, skin or material field left
@@ -159,7 +159,7 @@ public class GameScene
 		return Enumerable.Range(0, n).Select(i => new Texture2D { name = name + i }).ToArray();
 	}
 
-	GameScene()
+	public GameScene()
 	{
 		Current = this;
 		MakePrefabs();
@@ -365,16 +365,19 @@ public class GameScene
 		AllGlobals = Go("AllGlobals", null, typeof(AllGlobal));
 		PTGameIsland = Go("PTGameIsland", null);
 		PTGameContainers = Go("PTGameContainers", null);
-		Go("NozzleFinal", PTGameIsland, MR, typeof(MyMouseLook));
+		// The line of fire and the launch point turn with the nozzle.
+		GameObject nozzle = Go("NozzleFinal", PTGameIsland, MR, typeof(MyMouseLook));
 		Go("Line", PTGameIsland, typeof(LineRenderer));
-		FireLocation = Go("FireLocation", PTGameIsland, typeof(CannonRaycast));
-		FireLocation2 = Go("FireLocation2", PTGameIsland, AS, typeof(Shooter));
+		FireLocation = Go("FireLocation", nozzle, typeof(CannonRaycast));
+		FireLocation2 = Go("FireLocation2", nozzle, AS, typeof(Shooter));
 		Go("Water", FireLocation2, typeof(ParticleEmitter));
 		Go("PlantPreview", null, typeof(PlantPreview));
 		Go("PlantSelection", null, typeof(PlantSelections));
 		foreach (string t in new[] { "Box", "BagCradle", "Fence", "Barrel1", "Barrel2", "Crate", "TireCollider2", "quit" }) Hit(t, PTGameContainers).tag = t;
+		// CubeResponse counts the Broccoli on FlowerCollider in OnCollisionEnter: a solid collider; the others are triggers.
 		foreach (string c in new[] { "Barrel1Collider", "BagCollider", "BoxCollider", "TireCollider", "Barrel2Collider", "FlowerCollider", "CrateCollider" })
 			Zone(c, PTGameContainers, typeof(CubeResponse)).tag = c;
+		this["FlowerCollider"].collider.isTrigger = false;
 		Zone("Quit", PTGameContainers, typeof(QuitTossGame));
 		GameObject pt = Go("PTGameGUI", null);
 		Go("GUIPTStartGame", Go("GUIPTStartButtonBG", pt, GX, typeof(StartGame)), GT, typeof(StartGame));
@@ -387,7 +390,7 @@ public class GameScene
 		Go("GUIAimQuitBall", pt, GT);
 		Go("GUIYouWinText", Go("GUIYouWin", pt), GT);
 		this["GUIYouWin"].SetActive(false);
-		foreach (string id in islandIDs) Go(id, pt, GT);
+		foreach (string id in islandIDs) Go(id, pt, GT, typeof(PrepareToFire));
 
 		// Late: General, the saved-plant loader, the teleport pads.
 		StartupStuff = Go("StartupStuff", null, typeof(General), typeof(Maps), typeof(Focus), typeof(SpeedConstants), typeof(QuitGame));
