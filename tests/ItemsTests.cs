@@ -253,7 +253,6 @@ public class ItemsTests : HostTest
 		Engine.RunFor(121);
 		Time.deltaTime = 0.02f;
 		Enter("PlatformMod2");
-		S.Get<Typist>("Typist").MakeTypist();
 		Assert.Equal(1, S["Typist"].transform.childCount);
 
 		Enter("PlatformHome", "OnTriggerExit");
