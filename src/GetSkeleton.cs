@@ -11,6 +11,15 @@ public class GetSkeleton : MonoBehaviour {
 	public GameObject skeleton;
 
 	/// <summary>
+	/// The flag outlives the scene: a level-1 load starts with no skeleton on the platform until
+	/// Loading rebuilds the saved one.
+	/// </summary>
+	void Awake()
+	{
+		hasSkeleton = false;
+	}
+
+	/// <summary>
 	/// One skeleton stands on the platform at a time; another is built only once it has gone to its
 	/// garden. Loading clears hasSkeleton before it rebuilds the saved one.
 	/// </summary>

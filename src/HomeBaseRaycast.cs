@@ -123,9 +123,12 @@ public class HomeBaseRaycast : MonoBehaviour {
 	
 	/// <summary>
 	/// The mirror of QuitTossGame.Quitgame: the toss game's camera and island come on, and the walk,
-	/// the look and this raycaster stop until the player quits the game.
+	/// the look and this raycaster stop until the player quits the game. A game entered again is one
+	/// like the first: the quit is undone and the tries start over.
 	/// </summary>
 	void EnterTossGame() {
+		QuitTossGame.quitTossGame = false;
+		AllGlobal.ShotsLeft = 4;
 		camera.enabled = false;
 		PTCamera.camera.enabled = true;
 		magnifier.guiTexture.enabled = false;

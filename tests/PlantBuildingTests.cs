@@ -304,6 +304,30 @@ public class PlantBuildingTests : HostTest
 	}
 
 	[Fact]
+	public void ANewGameInTheSameRunStartsWithAnEmptyPlatform()
+	{
+		Enter();
+		Click(Screen.width * 0.5f, Screen.height * 0.92f + 10);		// Finished
+		s["BuildPlatform"].SendMessage("OnTriggerExit", s.Player.collider);
+		OpeningScene menu = null;
+		Engine.OnLevelLoad(0, () => menu = new OpeningScene());
+		s["GUISave&QuitBG"].SendMessage("OnMouseDown");
+		Frame(2);
+		GameObject newGame = menu.newGame.transform.GetChild(0).gameObject;
+		newGame.SendMessage("OnMouseDown");		// the warning over the save, then OK
+		newGame.SendMessage("OnMouseDown");
+		s = GameScene.Current;
+		Frame(2);
+
+		s["BuildPlatform"].SendMessage("OnTriggerEnter", s.Player.collider);
+		Frame();
+		Assert.False(GetSkeleton.hasSkeleton);
+		s["TreeSkel"].SendMessage("OnMouseDown");
+		Frame();
+		Assert.Equal("tree", Skeleton.name);
+	}
+
+	[Fact]
 	public void HoldingTheArrowTurnsThePlant()
 	{
 		Enter();

@@ -191,6 +191,27 @@ public class TossGameTests : HostTest
 		Assert.True(QuitTossGame.quitTossGame);
 	}
 
+	[Fact]
+	public void EnteringAgainAfterAQuitGivesAGameLikeTheFirst()
+	{
+		Enter();
+		Shoot();
+		Shoot();				// a miss: 2 tries left
+		Engine.HoldKey("q");
+		Frame();
+
+		s["Nozzle"].audio.Stop();		// its narration has ended
+		Engine.PressButton("Fire1");
+		Frame();
+		s["GUIPTStartButtonBG"].SendMessage("OnMouseDown");
+		Frame();
+		Assert.Equal(4, AllGlobal.ShotsLeft);
+		for (int i = 0; i < 4; i++) Shoot();		// the arming click and three tries
+		Assert.False(s.PlantCamera.camera.enabled);
+		Run(1.6f);
+		Assert.True(AllGlobal.ReadyToFire && s.PlantCamera.camera.enabled);
+	}
+
 	[Theory]
 	[InlineData("PlatformMod1", "Rat1", "RatModel")]
 	[InlineData("PlatformMod2", "Spider1", "SpiderModel")]
