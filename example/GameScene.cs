@@ -492,6 +492,8 @@ public class GameScene
 			PlantBuildingBG3 = this["PlantBuildingBG3"] });
 		Wire<QuitGame>("StartupStuff", new { player = Player });
 		Wire<PlayerCrouch>("FirstPersonController", new { QandAcamera = QandACamera });
+		Wire<MouseLook>("FirstPersonController", new { axes = MouseLook.RotationAxes.MouseX });
+		Wire<MouseLook>("MainCamera", new { axes = MouseLook.RotationAxes.MouseY });
 		Wire<Bow>("Bow", new { bowPrefab = Prefabs["BowModel"] });
 		Wire<BackToGame>("GUIBackToGame", new { menucamera = MenuCamera, magnifier, StartUpStuff = StartupStuff, HIntcamera = HintsCamera,
 			PWcamera = PasswordCamera, qandaCamera = QandACamera, journalcamera = JournalCamera, passwordenter = this["LabDoor"], PTCamera,

@@ -45,11 +45,12 @@ public class ChangeName : UnityEngine.MonoBehaviour
 
         if (bpcamera.enabled == true)
         {
-            // Return submits just as the Enter button does, but leaves the name-change background
-            // and text shown.
+            // Return submits just as the Enter button does.
             if (UnityEngine.Event.current.Equals(UnityEngine.Event.KeyboardEvent("return")))
             {
                 NewName();
+                namechangeBG.GetComponent<UnityEngine.GUITexture>().enabled = false;
+                namechangeText.GetComponent<UnityEngine.GUIText>().enabled = false;
             }
 
             UnityEngine.GUI.skin = myskin;

@@ -658,6 +658,9 @@ public class Parameters : MonoBehaviour
 		GameObject.Find("BarkBrightness").GetComponent<GUIText>().text = "Skin brightness";
 		// Clears the sample highlights before the slot highlight is set below.
 		partSize.GetComponent<ClearHighlighting>().OnlyClearSamples();
+		// Both flags follow this part's own texture, not the part selected before.
+		ManageGUI.UsingMat1 = stemMaterial == "Mat1";
+		ManageGUI.UsingMat4 = stemMaterial == "Mat4";
 		if(transform.GetChild(0).name == "palm") 
 		{
 			GameObject PartTexture = GameObject.Find("PartTexture");
@@ -665,8 +668,6 @@ public class Parameters : MonoBehaviour
 			{
 				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
 			}
-			// Only ever sets a flag to true here. A flag left true by the previously selected part
-			// is not cleared in this method.
 			if (stemMaterial == "Mat1")
 			{
 				ManageGUI.UsingMat1 = true;

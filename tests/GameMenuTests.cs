@@ -49,6 +49,24 @@ public class GameMenuTests : HostTest
 	}
 
 	[Fact]
+	public void MouseTurnsThePlayerAndPitchesTheCameraWhichInvertYFlips()
+	{
+		Load();
+		Frame();
+		Engine.SetAxis("Mouse X", 2);
+		Engine.SetAxis("Mouse Y", 5);
+		Frame();
+		Assert.Equal(30f, s.Player.transform.eulerAngles.y, 3);
+		Assert.Equal(30f, s.MainCamera.transform.eulerAngles.y, 3);		// turned once, with the player
+		Assert.Equal(350f, s.MainCamera.transform.localEulerAngles.x, 3);	// 10 degrees up
+
+		s["GUIInvertY"].SendMessage("OnMouseDown");
+		Engine.SetAxis("Mouse Y", 10);
+		Frame();
+		Assert.Equal(10f, s.MainCamera.transform.localEulerAngles.x, 3);		// the same way of the mouse now looks down
+	}
+
+	[Fact]
 	public void SaveAndQuitStoresGameAndLoadsMainMenuButNotOnPlantPlatform()
 	{
 		Load();

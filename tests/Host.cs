@@ -10,11 +10,12 @@ using Xunit;
 
 /// <summary>
 /// The host's part for the tests: each test starts from an empty scene, cleared PlayerPrefs and the
-/// game's static fields as they were at start, then builds the objects a scene would hold.
+/// game's static fields (its scripts' and the Standard Assets' MouseLook) as they were at start, then
+/// builds the objects a scene would hold.
 /// </summary>
 public abstract class HostTest
 {
-	static readonly List<KeyValuePair<FieldInfo, object>> statics = typeof(Score).Assembly.GetTypes()
+	static readonly List<KeyValuePair<FieldInfo, object>> statics = typeof(Score).Assembly.GetTypes().Append(typeof(MouseLook))
 		.Where(t => !t.IsGenericTypeDefinition)
 		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 		.Where(f => !f.IsLiteral && !f.IsInitOnly)

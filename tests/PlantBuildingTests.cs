@@ -154,6 +154,22 @@ public class PlantBuildingTests : HostTest
 	}
 
 	[Fact]
+	public void SelectingAPartTakesItsOwnTextureNotTheOneBefore()
+	{
+		Enter();
+		GameObject spikes = Add("Spikes", "T1");			// on its base texture, Mat1
+		GameObject brom = Add("Brom", "T2");
+		s["Mat2"].SendMessage("OnMouseDown");
+		Click(Screen.width - 400 + 50, 180);			// texture scale 1.25 on Mat2's texture
+		spikes.SendMessage("OnMouseDown");
+		Frame();
+		brom.SendMessage("OnMouseDown");
+		Frame();
+
+		Assert.Equal(1.25f, brom.GetComponent<Parameters>().textureScale, 3);
+	}
+
+	[Fact]
 	public void DeletingAPartRefundsItAndFreesTheNode()
 	{
 		Enter();
@@ -233,6 +249,21 @@ public class PlantBuildingTests : HostTest
 		Click(Screen.width - 140 + 10, Screen.height - 200 + 10);		// Cancel
 		Assert.Equal("ROSEMARYBU", s["Garden1Label"].guiText.text);
 		Assert.False(s["GUINameChangeBG"].guiTexture.enabled);
+	}
+
+	[Fact]
+	public void ReturnNamesThePlantAsEnterDoes()
+	{
+		Enter();
+		s["Garden1Label"].SendMessage("OnMouseDown");
+		Frame();
+		Engine.Type("IVY");
+		Frame();
+		Engine.Type("\n");
+		Frame();
+
+		Assert.Equal("IVY", s["Garden1Label"].guiText.text);
+		Assert.False(s["GUINameChangeBG"].guiTexture.enabled || s["GUINameChangeText"].guiText.enabled);
 	}
 
 	[Fact]
