@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -16,6 +17,12 @@ public class ModuleTests : HostTest
 		{ 2, "CactusQ2", 1, "Mod2CactusQ2", "Cactus2Done" },
 		{ 3, "BatTreeCollider", 9, "Mod3Garlic", "garlicDone" },
 		{ 4, "conifer3", 7, "Mod4Conifer3", "conifer3Done" } };
+	static readonly string[] columns = { "m", "obj", "line", "key", "flag" };
+	/// <summary>The rows of Objects without the named columns, for the tests that don't read them.</summary>
+	public static IEnumerable<object[]> Without(string dropped)
+	{
+		return Objects.Select(row => row.Where((value, i) => !dropped.Split(' ').Contains(columns[i])).ToArray());
+	}
 
 	GameScene scene;
 	int mod;
@@ -52,8 +59,8 @@ public class ModuleTests : HostTest
 		return ((TextAsset)Resources.Load("PlantQuestionsMod" + mod + ".1", typeof(TextAsset))).text.Split('\n')[line].Split('*');
 	}
 
-	[Theory, MemberData(nameof(Objects))]
-	public void LookingAtAnObjectAndClickingOpensItsQuestion(int m, string obj, int line, string key, string flag)
+	[Theory, MemberData(nameof(Without), "flag")]
+	public void LookingAtAnObjectAndClickingOpensItsQuestion(int m, string obj, int line, string key)
 	{
 		Enter(m);
 		Look(obj);
@@ -70,8 +77,8 @@ public class ModuleTests : HostTest
 		Assert.True(Static("doingquestionMod") && PlayerPrefs.HasKey(key));
 	}
 
-	[Theory, MemberData(nameof(Objects))]
-	public void ARightAnswerScoresOnceAndShowsTheFactoid(int m, string obj, int line, string key, string flag)
+	[Theory, MemberData(nameof(Without), "key")]
+	public void ARightAnswerScoresOnceAndShowsTheFactoid(int m, string obj, int line, string flag)
 	{
 		Enter(m);
 		Look(obj);
@@ -103,8 +110,8 @@ public class ModuleTests : HostTest
 		Assert.Equal(1, new Score().AnsweredQuestions);
 	}
 
-	[Theory, MemberData(nameof(Objects))]
-	public void AWrongAnswerTurnsRedShowsTheRightOneAndScoresNothing(int m, string obj, int line, string key, string flag)
+	[Theory, MemberData(nameof(Without), "key")]
+	public void AWrongAnswerTurnsRedShowsTheRightOneAndScoresNothing(int m, string obj, int line, string flag)
 	{
 		Enter(m);
 		Look(obj);
@@ -187,8 +194,8 @@ public class ModuleTests : HostTest
 		Assert.Equal(Line(line)[2], Text("GUIQuestion").text);
 	}
 
-	[Theory, MemberData(nameof(Objects))]
-	public void LoadingRestoresTheDoneFlagsAndTheCount(int m, string obj, int line, string key, string flag)
+	[Theory, MemberData(nameof(Without), "line")]
+	public void LoadingRestoresTheDoneFlagsAndTheCount(int m, string obj, string key, string flag)
 	{
 		PlayerPrefs.SetString(key, key);
 		PlayerPrefs.SetInt("Mod" + m + "QCount", 3);
@@ -204,8 +211,8 @@ public class ModuleTests : HostTest
 		Assert.False(scene.QandACamera.camera.enabled);
 	}
 
-	[Theory, MemberData(nameof(Objects))]
-	public void ClickingWhileTheJournalShowsOpensNothing(int m, string obj, int line, string key, string flag)
+	[Theory, MemberData(nameof(Without), "line flag")]
+	public void ClickingWhileTheJournalShowsOpensNothing(int m, string obj, string key)
 	{
 		Enter(m);
 		Look(obj);
