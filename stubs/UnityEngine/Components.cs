@@ -107,7 +107,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public class Rigidbody : Component
@@ -132,6 +131,6 @@ namespace UnityEngine
 
 	public class ParticleEmitter : Component
 	{
-		public bool enabled = true, emit = true;
+		public bool emit = true;
 	}
 }

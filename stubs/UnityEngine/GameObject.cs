@@ -15,7 +15,6 @@ namespace UnityEngine
 		public int layer;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;
@@ -24,7 +23,6 @@ namespace UnityEngine
 			Scene.objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeFlag; } }
 		public bool activeInHierarchy { get { return activeFlag && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) { activeFlag = value; }

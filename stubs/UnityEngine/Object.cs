@@ -66,31 +66,19 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
 		public GUIText guiText { get { return owner.guiText; } }
 		public GUITexture guiTexture { get { return owner.guiTexture; } }
 		public Camera camera { get { return owner.camera; } }
 		public AudioSource audio { get { return owner.audio; } }
-		public Animation animation { get { return owner.animation; } }
 		public Renderer renderer { get { return owner.renderer; } }
 		public Collider collider { get { return owner.collider; } }
-		public Rigidbody rigidbody { get { return owner.rigidbody; } }
-		public Light light { get { return owner.light; } }
-		public ParticleSystem particleSystem { get { return owner.particleSystem; } }
 
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
-		public Component GetComponent(string type) { return owner.GetComponent(type); }
-		public T GetComponentInChildren<T>() where T : Component { return owner.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return owner.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return owner.GetComponentsInChildren<T>(includeInactive); }
-		public T[] GetComponents<T>() where T : Component { return owner.GetComponents<T>(); }
 
 		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
-		public void BroadcastMessage(string methodName) { owner.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object value) { owner.BroadcastMessage(methodName, value); }
 
 		internal override void DestroyNow()
 		{

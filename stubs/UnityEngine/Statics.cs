@@ -10,10 +10,10 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum KeyCode { None = 0, Return = 13, Escape = 27 }
-	public enum CursorMode { Auto, ForceSoftware }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum CursorMode { Auto }
+	public enum FontStyle { Normal, Bold }
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, OSXWebPlayer, OSXDashboardPlayer, WindowsWebPlayer, WindowsEditor = 7, LinuxPlayer = 13 }
+	public enum RuntimePlatform { OSXWebPlayer = 3, WindowsWebPlayer = 5, LinuxPlayer = 13 }
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute

@@ -7,9 +7,8 @@ using UnityEngine;
 public class tk2dTextMesh : MonoBehaviour
 {
 	public string text = "";
-	/// <summary>The text as last committed to the mesh.</summary>
-	public string committed { get; private set; }
-	public void Commit() { committed = text; }
+	/// <summary>Puts the text on the mesh; nothing is drawn here.</summary>
+	public void Commit() { }
 }
 
 public class tk2dSpriteCollectionData : MonoBehaviour
