@@ -70,7 +70,7 @@ public class GameScene
 	public static GameScene Build()
 	{
 		Engine.SetLevels("Scene1", "island");
-		Engine.OnLevelLoad(1, () => Current = new GameScene());
+		Engine.OnLevelLoad(1, () => new GameScene());
 		Application.LoadLevel(1);
 		return Current;
 	}

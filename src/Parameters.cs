@@ -668,14 +668,6 @@ public class Parameters : MonoBehaviour
 			{
 				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
 			}
-			if (stemMaterial == "Mat1")
-			{
-				ManageGUI.UsingMat1 = true;
-			}
-			else if (stemMaterial == "Mat4")
-			{
-				ManageGUI.UsingMat4 = true;
-			}
 			// Loads the part's base texture into the Mat1 swatch, so the picker shows this part's
 			// own look.
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "palmwood");
@@ -691,14 +683,6 @@ public class Parameters : MonoBehaviour
 			{
 				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
 			}
-			if (stemMaterial == "Mat1")
-			{
-				ManageGUI.UsingMat1 = true;
-			}
-			else if (stemMaterial == "Mat4")
-			{
-				ManageGUI.UsingMat4 = true;
-			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "eggplant");
 		}		
@@ -708,14 +692,6 @@ public class Parameters : MonoBehaviour
 			foreach(Transform child in PartTexture.transform)
 			{
 				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
-			}
-			if (stemMaterial == "Mat1")
-			{
-				ManageGUI.UsingMat1 = true;
-			}
-			else if (stemMaterial == "Mat4")
-			{
-				ManageGUI.UsingMat4 = true;
 			}
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "bark1");
 			partSize.GetComponent<ManageGUI>().SendMessage("TurnOffOn", "AllOn");
@@ -733,14 +709,6 @@ public class Parameters : MonoBehaviour
 			{
 				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
 			}
-			if (stemMaterial == "Mat1")
-			{
-				ManageGUI.UsingMat1 = true;
-			}
-			else if (stemMaterial == "Mat4")
-			{
-				ManageGUI.UsingMat4 = true;
-			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "capsule");
 		}
@@ -751,14 +719,6 @@ public class Parameters : MonoBehaviour
 			{
 				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
 			}
-			if (stemMaterial == "Mat1")
-			{
-				ManageGUI.UsingMat1 = true;
-			}
-			else if (stemMaterial == "Mat4")
-			{
-				ManageGUI.UsingMat4 = true;
-			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "crystal");
 		}
@@ -768,14 +728,6 @@ public class Parameters : MonoBehaviour
 			foreach(Transform child in PartTexture.transform)
 			{
 				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
-			}
-			if (stemMaterial == "Mat1")
-			{
-				ManageGUI.UsingMat1 = true;
-			}
-			else if (stemMaterial == "Mat4")
-			{
-				ManageGUI.UsingMat4 = true;
 			}
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "spikes");
 			partSize.GetComponent<ManageGUI>().SendMessage("TurnOffOn", "AllOn");
@@ -790,14 +742,6 @@ public class Parameters : MonoBehaviour
 			foreach(Transform child in PartTexture.transform)
 			{
 				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
-			}
-			if (stemMaterial == "Mat1")
-			{
-				ManageGUI.UsingMat1 = true;
-			}
-			else if (stemMaterial == "Mat4")
-			{
-				ManageGUI.UsingMat4 = true;
 			}
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "nortree");
 			partSize.GetComponent<ManageGUI>().SendMessage("TurnOffOn", "AllOn");
@@ -817,14 +761,6 @@ public class Parameters : MonoBehaviour
 			{
 				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
 			}
-			if (stemMaterial == "Mat1")
-			{
-				ManageGUI.UsingMat1 = true;
-			}
-			else if (stemMaterial == "Mat4")
-			{
-				ManageGUI.UsingMat4 = true;
-			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "desert");
 		}
@@ -834,14 +770,6 @@ public class Parameters : MonoBehaviour
 			foreach(Transform child in PartTexture.transform)
 			{
 				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
-			}
-			if (stemMaterial == "Mat1")
-			{
-				ManageGUI.UsingMat1 = true;
-			}
-			else if (stemMaterial == "Mat4")
-			{
-				ManageGUI.UsingMat4 = true;
 			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "brom");
@@ -853,14 +781,6 @@ public class Parameters : MonoBehaviour
 			{
 				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
 			}
-			if (stemMaterial == "Mat1")
-			{
-				ManageGUI.UsingMat1 = true;
-			}
-			else if (stemMaterial == "Mat4")
-			{
-				ManageGUI.UsingMat4 = true;
-			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "melon");
 		}
@@ -870,14 +790,6 @@ public class Parameters : MonoBehaviour
 			foreach(Transform child in PartTexture.transform)
 			{
 				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
-			}
-			if (stemMaterial == "Mat1")
-			{
-				ManageGUI.UsingMat1 = true;
-			}
-			else if (stemMaterial == "Mat4")
-			{
-				ManageGUI.UsingMat4 = true;
 			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "mystery");
