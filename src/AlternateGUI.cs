@@ -36,9 +36,6 @@ public class AlternateGUI : MonoBehaviour
       		
       		if(ManageGUI.UsingMat1||ManageGUI.UsingMat4)
       		{
-      			// Resetting to 0 each frame means the slider is clamped to its 0.1 minimum every
-      			// draw and cannot hold a dragged value.
-      			value2 = 0.0f;
       			value2 = GUI.HorizontalSlider(new Rect(Screen.width - 400, 175, 100, 10), value2, 0.1f, 20.0f);
       		}
       
@@ -49,7 +46,6 @@ public class AlternateGUI : MonoBehaviour
       		// In AllOn only value2 is drawn, and only for material 1 or 4.
       		if(ManageGUI.UsingMat1||ManageGUI.UsingMat4)
       		{
-      			value2 = 0.0f;
       			value2 = GUI.HorizontalSlider(new Rect(Screen.width - 400, 175, 100, 10), value2, 0.1f, 20.0f);
       		}
       	}

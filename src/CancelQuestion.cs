@@ -313,7 +313,7 @@ public Texture2D magnifierTexture;
 				i += step * Time.deltaTime;
 				
 				music.audio.volume = Mathf.Lerp(start, end, i);
-			yield return new WaitForSeconds(step * Time.deltaTime);
+			yield return null;
 			}
 			} //end of private IEnumerator Music
 			

@@ -72,7 +72,7 @@ public class Focus : MonoBehaviour
 		}
 		
 		// On guards against re-running this on every click; it stays true until the player leaves
-		// full screen.
+		// full screen or the nozzle is paused.
 		if (Input.GetButtonDown("Fire1") && On == false) 
 		{			
 			gameHasFocus=true;
@@ -103,7 +103,7 @@ public class Focus : MonoBehaviour
 	
 	/// <summary>
 	/// Drawn every GUI pass while unfocused; the nozzle look is also kept off so the mouse does not
-	/// steer it during pause.
+	/// steer it during pause, until a click turns it on again.
 	/// </summary>
 	void OnGUI()
 	{
@@ -113,6 +113,7 @@ public class Focus : MonoBehaviour
 			if (PTCamera.camera.enabled)	
 			{
 				PTNozzle.GetComponent<MyMouseLook>().enabled = false;	
+				On = false;
 			}
 		}
 	}

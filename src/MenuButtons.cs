@@ -144,7 +144,7 @@ public class MenuButtons : MonoBehaviour			//used for buttons on the main menu
 		{
 			i += step * Time.deltaTime;
 			audio.volume = Mathf.Lerp(start, end, i);
-			yield return new WaitForSeconds(step * Time.deltaTime);
+			yield return null;
 		}
 		// Only "island" is loaded; any other name just fades the music.
 		if(levelName == "island")
@@ -181,7 +181,10 @@ public class MenuButtons : MonoBehaviour			//used for buttons on the main menu
 			if(Application.CanStreamedLevelBeLoaded("island"))						//reports the percent downloaded
 			{
 				downloading = false;
-				Play.texture = normalTexture;
+				if(playButton)
+				{
+					Play.texture = normalTexture;
+				}
 				done = true;
 			}
 			else

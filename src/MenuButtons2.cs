@@ -36,7 +36,7 @@ public class MenuButtons2 : MonoBehaviour
 				{
 					// The name passed here and the check in ButtonAction must match exactly, or
 					// the level never loads after the fade.
-					StartCoroutine(ButtonAction("Island", musicFadeTime, Fade.Out));
+					StartCoroutine(ButtonAction("island", musicFadeTime, Fade.Out));
 				}
 			}
 			else											//if not loaded, show the loading %
@@ -94,9 +94,9 @@ public class MenuButtons2 : MonoBehaviour
 		{
 			i += step * Time.deltaTime;
 			audio.volume = Mathf.Lerp(start, end, i);
-			yield return new WaitForSeconds(step * Time.deltaTime);
+			yield return null;
 		}
-		if(levelName == "Island")
+		if(levelName == "island")
 		{
 			Application.LoadLevel(levelName);
 		}

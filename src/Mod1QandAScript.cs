@@ -214,8 +214,8 @@ public class Mod1QandAScript : MonoBehaviour {
      	while (i <= 1f) {
         	i += step * Time.deltaTime;
         	music.audio.volume = Mathf.Lerp(start, end, i);
-        	// This waits a tiny fraction of a second, so the loop advances about once per frame.
-        	yield return new WaitForSeconds(step * Time.deltaTime);
+        	// This waits one frame, so the loop advances once per frame.
+        	yield return null;
      	}
 	}
 	

@@ -334,10 +334,10 @@ public class Mod1Raycast : MonoBehaviour {
 					Hit.collider.gameObject.GetComponent<TurnOnText>().Receiving();
 				}
 			}
-			// Unlike the other spheres, Sphere1 is not tinted with HighlightColor3 here.
 			if (Hit.collider.gameObject.name == "Sphere1") 
 			{
 				magnifier.guiTexture.texture = lightbulb;
+				Hit.collider.gameObject.renderer.material.color = HighlightColor3;
 				
 				if(Input.GetButtonDown("Fire1"))
 				{

@@ -222,7 +222,7 @@ public class Mod2QandAScript : MonoBehaviour {
 		while (i <= 1.0f) {
 			i += step * Time.deltaTime;
 			music.audio.volume = Mathf.Lerp(start,end,i);
-			yield return new WaitForSeconds(step * Time.deltaTime);
+			yield return null;
 		}
 	}
 	

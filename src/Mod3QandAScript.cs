@@ -255,9 +255,8 @@ void Update () {
         {
             i += step * Time.deltaTime; //Time.deltaTime will make the script run every frame
             music.audio.volume = Mathf.Lerp(start, end, i); //Lerp from start to end over 'x' amount of seconds
-            // This waits for about one frame's length. The loop therefore advances roughly once
-            // per frame.
-            yield return new WaitForSeconds(step * Time.deltaTime); //This means that this will run every frame
+            // This waits one frame. The loop therefore advances once per frame.
+            yield return null; //This means that this will run every frame
         }
     }		
 	

@@ -309,10 +309,10 @@ public class Mod3Raycast : MonoBehaviour {
 					Hit.collider.gameObject.GetComponent<TurnOnText>().Receiving();
 				}
 			}
-			// Unlike the other spheres, Sphere1 gets no highlight color when looked at.
 			if(Hit.collider.gameObject.name == "Sphere1")
 			{
 				magnifier.guiTexture.texture = lightbulb;
+				Hit.collider.gameObject.renderer.material.color = HighlightColor3;
 				if(Input.GetButtonDown("Fire1"))
 				{
 					Hit.collider.gameObject.GetComponent<TurnOnText>().Receiving();

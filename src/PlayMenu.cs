@@ -67,7 +67,7 @@ public class PlayMenu : MonoBehaviour {
 		{
 			i += step * Time.deltaTime;
 			audio.volume = Mathf.Lerp (start, end, i);
-			yield return new WaitForSeconds (step * Time.deltaTime);
+			yield return null;
 		}
 		
 		if (levelName == "island")

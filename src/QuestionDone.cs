@@ -143,7 +143,7 @@ public class QuestionDone : MonoBehaviour {
     	{
         	i += step * Time.deltaTime;
         	music.audio.volume = Mathf.Lerp(start, end, i);
-        	yield return new WaitForSeconds(step * Time.deltaTime);
+        	yield return null;
    		}  
 	}
 	

@@ -50,11 +50,11 @@ public class StartBuzzing : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Leaving stops the bees and sound, but a Buzz coroutine still waiting can start bees again
-	/// afterwards.
+	/// Leaving stops the bees and sound, and a Buzz coroutine still waiting.
 	/// </summary>
 	void OnTriggerExit() {
 		
+		StopCoroutine("Buzz");
 		StopBuzz();
 		
 	}

@@ -6,9 +6,10 @@ public class changeQuotation : MonoBehaviour {
 	private StringReader reader;
 	/// <summary>
 	/// Holds exactly ten quotes; a file with more than ten lines overflows this array, and fewer
-	/// leaves null entries that ChangeQuote would fail on.
+	/// leaves null entries that ChangeQuote would fail on. Static, so the shuffled order carries
+	/// across scene loads with NextQuote.
 	/// </summary>
-	private string[] alltext = new string[10];
+	private static string[] alltext = new string[10];
 	public GUIText Quotation;
 	public GUIText Author;
 	private string[] words;
@@ -22,18 +23,21 @@ public class changeQuotation : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-		TextAsset quotefile = (TextAsset)Resources.Load("Quotations", typeof(TextAsset));
-		reader = new StringReader(quotefile.text);
-		int i = 0;
-		string line;
-        while ((line = reader.ReadLine()) != null) {
-			alltext[i] = line;
-			i++;
-		}
-	    reader.Close();
-		//Shuffle text array
+		// The file is read and shuffled again only at the start of an order.
 		if (NextQuote == 0)
+		{
+			TextAsset quotefile = (TextAsset)Resources.Load("Quotations", typeof(TextAsset));
+			reader = new StringReader(quotefile.text);
+			int i = 0;
+			string line;
+	        while ((line = reader.ReadLine()) != null) {
+				alltext[i] = line;
+				i++;
+			}
+		    reader.Close();
+			//Shuffle text array
 			shuffle();
+		}
 		ChangeQuote();
 	}
 	

@@ -43,14 +43,26 @@ public class IslandMenuTests : HostTest
 		play.SendMessage("OnMouseEnter");
 		Assert.Equal("rollover", play.guiTexture.texture.name);
 		play.SendMessage("OnMouseDown");
-		Engine.RunFor(0.5f);
+		Engine.RunFor(0.25f);
 		Assert.InRange(play.audio.volume, 0.05f, 0.95f);
-		Engine.RunFor(1f);
+		Engine.RunFor(0.35f);		// the fade lasts musicFadeTime
 		Assert.Equal(1, Application.loadedLevel);
 
 		Assert.False(Application.isQuitting);
 		quit.SendMessage("OnMouseDown");
 		Assert.True(Application.isQuitting);
+	}
+
+	[Fact]
+	public void MenuButtonsPlayWithNoFadeTimeLoadsIsland()
+	{
+		var play = Button("Play", typeof(MenuButtons)).GetComponent<MenuButtons>();
+		play.playButton = true;
+		play.Play = play.guiTexture;
+		Frame();
+		play.SendMessage("OnMouseDown");
+		Frame(2);
+		Assert.Equal(1, Application.loadedLevel);
 	}
 
 	[Fact]
@@ -70,11 +82,11 @@ public class IslandMenuTests : HostTest
 		play.SendMessage("OnMouseEnter");
 		Assert.Equal("rollover", play.guiTexture.texture.name);
 		play.SendMessage("OnMouseDown");
-		Engine.RunFor(0.3f);
+		Engine.RunFor(0.1f);
 		float early = play.audio.volume;
-		Engine.RunFor(0.3f);
+		Engine.RunFor(0.2f);
 		Assert.InRange(play.audio.volume, 0.05f, early - 0.1f);
-		Engine.RunFor(1f);
+		Engine.RunFor(0.3f);
 		Assert.Equal(1, Application.loadedLevel);
 
 		quit.SendMessage("OnMouseEnter");

@@ -130,6 +130,8 @@ public class OpeningSceneTests : HostTest
 			Assert.Equal(line.Split('*')[1], scene.author.guiText.text);
 			Assert.Equal(line.Contains("NEWLINE") ? 0.33f : 0.36f, scene.author.transform.position.y, 3);
 			shown.Add(line);
+			// Half-way through, the scene is loaded again: the order goes on.
+			if (i == 4) { Application.LoadLevel(0); Start(); continue; }
 			scene.options.SendMessage("OnMouseDown");
 			Frame();
 			scene.back.SendMessage("OnMouseDown");

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -371,17 +372,35 @@ public class PlantBuildingTests : HostTest
 		Assert.Equal(18f, Skeleton.transform.GetChild(0).localEulerAngles.z, 2);
 	}
 
-	[Fact]
-	public void HoveringAStemWithKnobsKeepsItsSkinBrightness()
+	[Theory]
+	[InlineData("Eggplant")]		// SkinOnly
+	[InlineData("Palm")]			// AllOn
+	public void AppearanceSliderOnTheBaseTextureKeepsItsValue(string addon)
 	{
 		Enter();
-		GameObject part = Add("StemWithKnobs", "T1");
+		GameObject part = Add(addon, "T1");
+		part.SendMessage("OnMouseDown");
+		Frame();
+		Click(Screen.width - 400 + 50, 180);
+		Frame();
+
+		FieldInfo value2 = typeof(AlternateGUI).GetField("value2", BindingFlags.NonPublic | BindingFlags.Instance);
+		Assert.Equal(10.05f, (float)value2.GetValue(s.Get<AlternateGUI>("PartSize")), 2);
+	}
+
+	[Theory]
+	[InlineData("StemWithKnobs", "stemwithknobs")]
+	[InlineData("Spikes", "spikes")]
+	public void HoveringAPartWithTwoSkinsKeepsItsSkinBrightness(string addon, string model)
+	{
+		Enter();
+		GameObject part = Add(addon, "T1");
 		Click(Screen.width - 275 + 99, 180);		// skin brightness 1, foliage stays 0.75
 		Click(Screen.width - 515 + 10, 190);		// Clear
 		part.SendMessage("OnMouseEnter");
 		part.SendMessage("OnMouseExit");
 		Frame();
 
-		Assert.Equal(1f, part.transform.Find("stemwithknobs/Tree").renderer.material.color.r, 1);
+		Assert.Equal(1f, part.transform.Find(model + "/Tree").renderer.material.color.r, 1);
 	}
 }

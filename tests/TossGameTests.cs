@@ -350,6 +350,13 @@ public class TossGameTests : HostTest
 		s.StartupStuff.SendMessage("OnApplicationFocus", false);
 		Frame();
 		Assert.Contains(Engine.drawn, d => d.texture.name == "PauseTexture");
+		Assert.False(nozzle.enabled);
+
+		// Back in the window: a click gives the nozzle back.
+		s.StartupStuff.SendMessage("OnApplicationFocus", true);
+		Engine.PressButton("Fire1");
+		Frame();
+		Assert.True(nozzle.enabled);
 	}
 
 	[Fact]

@@ -111,7 +111,15 @@ namespace UnityEngine
 		{
 			MethodInfo m = Messages.Find(GetType(), methodName, value);
 			if (m == null) throw new MissingMethodException(GetType().Name, methodName);
-			return StartCoroutine((IEnumerator)Messages.Invoke(this, m, value));
+			Coroutine co = StartCoroutine((IEnumerator)Messages.Invoke(this, m, value));
+			co.method = methodName;
+			return co;
+		}
+		/// <summary>Stops the coroutines started by this method's name.</summary>
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Coroutine co in routines.ToArray())
+				if (co.method == methodName) co.Stop();
 		}
 	}
 
@@ -132,6 +140,7 @@ namespace UnityEngine
 		Coroutine waitFor;
 		internal bool done;
 		internal int lastFrame = -1;
+		internal string method;
 
 		internal Coroutine(IEnumerator routine, MonoBehaviour owner)
 		{

@@ -90,8 +90,7 @@ namespace UnityEngine
 			if (index < 0) throw new ArgumentException("Level '" + name + "' is not in the build settings.");
 			LoadLevel(index);
 		}
-		/// <summary>Level names are matched without regard to case.</summary>
-		static int LevelIndex(string name) { return levels.FindIndex(l => string.Equals(l, name, StringComparison.OrdinalIgnoreCase)); }
+		static int LevelIndex(string name) { return levels.IndexOf(name); }
 		/// <summary>Every level is fully there: nothing is streamed.</summary>
 		public static bool CanStreamedLevelBeLoaded(string name) { return LevelIndex(name) >= 0; }
 		public static float GetStreamProgressForLevel(int index) { return 1f; }
