@@ -255,7 +255,6 @@ void Update () {
         {
             i += step * Time.deltaTime; //Time.deltaTime will make the script run every frame
             music.audio.volume = Mathf.Lerp(start, end, i); //Lerp from start to end over 'x' amount of seconds
-            // This waits one frame. The loop therefore advances once per frame.
             yield return null; //This means that this will run every frame
         }
     }		
