@@ -92,8 +92,6 @@ public class BackToGame : MonoBehaviour
 
    public void ReturnToGame()
    {   
-		// Used only in the tossing-game check below.
-		bool Yes = true;
 		
 		rotateplant.GetComponent<RotatePlant>().enabled = true;
 		
@@ -203,7 +201,7 @@ public class BackToGame : MonoBehaviour
       
       // Resetting ShotsLeft to 4 while the message says 3 tries means the count and the shown text
       // differ by one.
-      if(PTCamera.camera.enabled&StartGame.TossingGameStarted == Yes)
+      if(PTCamera.camera.enabled&StartGame.TossingGameStarted == true)
       {
       	
          plantCamera.camera.enabled = true;

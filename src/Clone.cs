@@ -914,10 +914,9 @@ public class Clone : MonoBehaviour
 	/// </summary>
 	public void RemoveClone()
 	{
-		bool hasplant = true;
 		// The & evaluates both sides. The result equals checking that the name matches and that
 		// HasPlant is true.
-		if(gameObject.name == "Garden1" & HasPlant == hasplant)
+		if(gameObject.name == "Garden1" & HasPlant == true)
 		{
 			// Only texture, texture scale, hue, brightness and the skeleton flag are deleted here.
 			// The angle and size keys stay stored.
@@ -944,7 +943,7 @@ public class Clone : MonoBehaviour
 			Score.garden1Spent = 0;
 			PlayerPrefs.SetInt("garden1spent", 0);
 		}
-		if(gameObject.name == "Garden2" & HasPlant == hasplant)
+		if(gameObject.name == "Garden2" & HasPlant == true)
 		{
 			PlayerPrefs.DeleteKey("CloneStemTextureG2");
 			PlayerPrefs.DeleteKey("CloneStemTexScaleG2");
@@ -964,7 +963,7 @@ public class Clone : MonoBehaviour
 			Score.garden2Spent = 0;
 			PlayerPrefs.SetInt("garden2spent", 0);
 		}
-		if(gameObject.name == "Garden3" & HasPlant == hasplant)
+		if(gameObject.name == "Garden3" & HasPlant == true)
 		{
 			PlayerPrefs.DeleteKey("CloneStemTextureG3");
 			PlayerPrefs.DeleteKey("CloneStemTexScaleG3");
@@ -984,7 +983,7 @@ public class Clone : MonoBehaviour
 			Score.garden3Spent = 0;
 			PlayerPrefs.SetInt("garden3spent", 0);
 		}
-		if(gameObject.name == "Garden4" & HasPlant == hasplant)
+		if(gameObject.name == "Garden4" & HasPlant == true)
 		{
 			PlayerPrefs.DeleteKey("CloneStemTextureG4");
 			PlayerPrefs.DeleteKey("CloneStemTexScaleG4");
@@ -1004,7 +1003,7 @@ public class Clone : MonoBehaviour
 			Score.garden4Spent = 0;
 			PlayerPrefs.SetInt("garden4spent", 0);
 		}
-		if(gameObject.name == "Garden5" & HasPlant == hasplant)
+		if(gameObject.name == "Garden5" & HasPlant == true)
 		{
 			PlayerPrefs.DeleteKey("CloneStemTextureG5");
 			PlayerPrefs.DeleteKey("CloneStemTexScaleG5");
@@ -1024,7 +1023,7 @@ public class Clone : MonoBehaviour
 			Score.garden5Spent = 0;
 			PlayerPrefs.SetInt("garden5spent", 0);
 		}
-		if(gameObject.name == "Garden6" & HasPlant == hasplant)
+		if(gameObject.name == "Garden6" & HasPlant == true)
 		{
 			PlayerPrefs.DeleteKey("CloneStemTextureG6");
 			PlayerPrefs.DeleteKey("CloneStemTexScaleG6");

@@ -45,7 +45,6 @@ public class Focus : MonoBehaviour
 	
 	void Update ()
 	{	
-		bool turnOnShip = true;
 		
 		// Leaving full screen counts as losing focus: control stops and a click is needed to
 		// resume.
@@ -92,7 +91,7 @@ public class Focus : MonoBehaviour
 				StopMoving();				
 			}
 				
-			if (PTCamera.camera.enabled==turnOnShip&&(PTGlobals.GetComponent<AllGlobal>().StartDone==turnOnShip))	
+			if (PTCamera.camera.enabled==true&&(PTGlobals.GetComponent<AllGlobal>().StartDone==true))	
 			{
 				PTNozzle.GetComponent<MyMouseLook>().enabled = true;
 			}	

@@ -586,8 +586,6 @@ public class General : MonoBehaviour
 	/// </summary>
 	void Update() 
 	{	
-		// Some tossing and Escape branches below compare enabled flags against this true value.
-		bool On = true;
 		
 		// When the Q&A camera is on, Escape and the h key are handled here and no branch below
 		// runs this frame.
@@ -977,7 +975,7 @@ public class General : MonoBehaviour
 		{			
 			Screen.lockCursor = false;
 		}
-		else if(plantTossingcamera.enabled == On && !StartGame.TossingGameStarted)
+		else if(plantTossingcamera.enabled == true && !StartGame.TossingGameStarted)
 		{			
 			Screen.lockCursor = false;
 			
@@ -996,7 +994,7 @@ public class General : MonoBehaviour
 				BackToGame.GetComponent<GUITexture>().texture = button;
 			}
 		}
-		else if(plantTossingcamera.enabled == On && StartGame.TossingGameStarted == On)
+		else if(plantTossingcamera.enabled == true && StartGame.TossingGameStarted == true)
 		{	
 			Screen.lockCursor = true;
 			
@@ -1015,7 +1013,7 @@ public class General : MonoBehaviour
 				BackToGame.GetComponent<GUITexture>().texture = button;
 			}
 		}
-		else if(camMainCamera.enabled == On & Input.GetKeyDown(KeyCode.Escape))
+		else if(camMainCamera.enabled == true & Input.GetKeyDown(KeyCode.Escape))
 		{	
 			look.enabled = false;
 			motor.enabled = false;

@@ -182,10 +182,9 @@ public class Mod2QandAScript : MonoBehaviour {
 	}
 	
 	void Update () {
-		bool yes = true;
 		
 		//If the player is in the zone and they click, start a Question and Answer session.
-		if (inzoneMod2 == yes && doingquestionMod2 == false && Input.GetButtonDown("Fire1") && journalCamera.GetComponent<Camera>().enabled == false) {
+		if (inzoneMod2 == true && doingquestionMod2 == false && Input.GetButtonDown("Fire1") && journalCamera.GetComponent<Camera>().enabled == false) {
 			QandAcamera.enabled = true;
 			GUIanimation.Play("GUIAppear");
 			look.enabled = false;

@@ -83,10 +83,9 @@ public class PlantSelections : MonoBehaviour {
 	/// message is false.
 	/// </summary>
 	void Receiving(bool message) {
-		bool temp = true;
 		
 		GameObject AllGlobals = GameObject.Find ("AllGlobals");
-		if (AllGlobals.GetComponent<AllGlobal> ().StartDone == temp && !message){
+		if (AllGlobals.GetComponent<AllGlobal> ().StartDone == true && !message){
 
 			// If player has thrown all the plants (made it to the end of the deck), 
 			// it's time to win the game! :D
