@@ -37,7 +37,7 @@ public class Bat : MonoBehaviour
 		while (true) {
 			yield return new WaitForSeconds (Random.Range (MinRange, MaxRange));		
 			//Instantiate an instance of bat prefab
-			Rigidbody bats = Instantiate (bat, transform.position, transform.rotation) as Rigidbody;
+			Instantiate (bat, transform.position, transform.rotation);
 		
 		}
 	}

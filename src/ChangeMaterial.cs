@@ -38,7 +38,7 @@ public class ChangeMaterial : UnityEngine.MonoBehaviour
         MainStemMaterial = mat;
         // Reading renderer.materials gives this renderer its own material instances, so the change
         // does not reach other objects sharing the asset.
-        transform.GetChild(0).renderer.materials[0].mainTexture = wood as UnityEngine.Texture;
+        transform.GetChild(0).renderer.materials[0].mainTexture = wood;
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ public class ChangeName : UnityEngine.MonoBehaviour
 
         // Cached once; OnGUI reads it on every GUI event, so buildplantcamera must have a Camera
         // or OnGUI throws.
-        bpcamera = buildplantcamera.camera as UnityEngine.Camera;
+        bpcamera = buildplantcamera.camera;
     }
 
     void OnGUI()

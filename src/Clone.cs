@@ -68,35 +68,29 @@ public class Clone : MonoBehaviour
 		// value keeps whatever it held before, which may differ from 0.
 		if(PlayerPrefs.HasKey("garden1spent"))
 		{
-			int hold = PlayerPrefs.GetInt("garden1spent", 0);
 			// These are static fields, so every Clone spot in the scene writes the same six values
 			// on Start.
-			Score.garden1Spent = hold;
+			Score.garden1Spent = PlayerPrefs.GetInt("garden1spent", 0);
 		}
 		if(PlayerPrefs.HasKey("garden2spent"))
 		{
-			int hold = PlayerPrefs.GetInt("garden2spent", 0);
-			Score.garden2Spent = hold;
+			Score.garden2Spent = PlayerPrefs.GetInt("garden2spent", 0);
 		}
 		if(PlayerPrefs.HasKey("garden3spent"))
 		{
-			int hold = PlayerPrefs.GetInt("garden3spent", 0);
-			Score.garden3Spent = hold;
+			Score.garden3Spent = PlayerPrefs.GetInt("garden3spent", 0);
 		}
 		if(PlayerPrefs.HasKey("garden4spent"))
 		{
-			int hold = PlayerPrefs.GetInt("garden4spent", 0);
-			Score.garden4Spent = hold;
+			Score.garden4Spent = PlayerPrefs.GetInt("garden4spent", 0);
 		}
 		if(PlayerPrefs.HasKey("garden5spent"))
 		{
-			int hold = PlayerPrefs.GetInt("garden5spent", 0);
-			Score.garden5Spent = hold;
+			Score.garden5Spent = PlayerPrefs.GetInt("garden5spent", 0);
 		}
 		if(PlayerPrefs.HasKey("garden6spent"))
 		{
-			int hold = PlayerPrefs.GetInt("garden6spent", 0);
-			Score.garden6Spent = hold;
+			Score.garden6Spent = PlayerPrefs.GetInt("garden6spent", 0);
 		}
 	}
 	
@@ -1050,7 +1044,7 @@ public class Clone : MonoBehaviour
 		// Parts are cleared before the score text is rewritten, so the label shows AvailablePoints
 		// after the refund.
 		partsdictionary.GetComponent<ScoreDictionary>().ClearParts();
-		GameObject ui = GameObject.Find("GUIScore") as GameObject;
+		GameObject ui = GameObject.Find("GUIScore");
 		ui.GetComponent<GUIText>().text = myscore.AvailablePoints.ToString();
 	}
 	

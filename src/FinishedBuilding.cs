@@ -45,8 +45,7 @@ public class FinishedBuilding  : MonoBehaviour
 		// the key the static keeps its current value.
 		if (PlayerPrefs.HasKey("buildplatformspent")==true)
 		{
-			int temp=PlayerPrefs.GetInt("buildplatformspent");
-			Score.buildplatformSpent=temp;
+			Score.buildplatformSpent=PlayerPrefs.GetInt("buildplatformspent");
 		} 										
 	}	
 	

@@ -13,6 +13,6 @@ public class FontSize : MonoBehaviour
 	{
 		// Scales an 18-point font from a 1024-wide layout; at width 1920, 18*1920/1024 = 33.75,
 		// rounded to 34.
-		guiText.fontSize=(Mathf.RoundToInt(18*Screen.width/(defaultWidth*1f)));	
+		guiText.fontSize=(Mathf.RoundToInt(18*Screen.width/defaultWidth));	
 	}
 }

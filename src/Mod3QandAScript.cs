@@ -859,9 +859,9 @@ public void RightAnswer(string answer)
 	if (Picture != "0")
 	{
 		if (Picture == "1")
-		PictureBox.guiTexture.texture = (Texture)Pic1;
+		PictureBox.guiTexture.texture = Pic1;
 		if (Picture == "2")
-		PictureBox.guiTexture.texture = (Texture)Pic2;
+		PictureBox.guiTexture.texture = Pic2;
 		
 				
 		PictureBox.guiTexture.enabled = true;

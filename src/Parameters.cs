@@ -629,7 +629,7 @@ public class Parameters : MonoBehaviour
 	{
 		// Part is called before the slider values are written, so the sliders are set after the
 		// target has switched.
-		partSize.GetComponent<HSlider>().Part(gameObject.name.ToString());
+		partSize.GetComponent<HSlider>().Part(gameObject.name);
 		partSize.GetComponent<HSlider>().angleSliderValue = angleValue;
 		partSize.GetComponent<HSlider>().texSliderValue = textureScale;
 		partSize.GetComponent<HSlider>().sizeSliderValue = sizeValue;
@@ -640,14 +640,14 @@ public class Parameters : MonoBehaviour
 		GameObject HueLevel = GameObject.Find("FoliageHue");
 		foreach(Transform child in HueLevel.transform)
 		{
-			child.GetComponent<Hue>().Part(gameObject.name.ToString());
+			child.GetComponent<Hue>().Part(gameObject.name);
 		}
 		GameObject HueLevelB = GameObject.Find("BarkHue");
 		foreach(Transform child in HueLevelB.transform)
 		{
-			child.GetComponent<HueB>().Part(gameObject.name.ToString());
+			child.GetComponent<HueB>().Part(gameObject.name);
 		}		
-		partSize.GetComponent<DeletePart>().part = gameObject.name.ToString();	
+		partSize.GetComponent<DeletePart>().part = gameObject.name;	
 		// Resets the panel to all controls with default labels. The branches below narrow it to
 		// FoliageOnly or SkinOnly, or relabel it for parts with two skins, so this step must come
 		// first.
@@ -666,7 +666,7 @@ public class Parameters : MonoBehaviour
 			GameObject PartTexture = GameObject.Find("PartTexture");
 			foreach(Transform child in PartTexture.transform)
 			{
-				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
+				child.GetComponent<NewMaterial>().Part(gameObject.name);
 			}
 			// Loads the part's base texture into the Mat1 swatch, so the picker shows this part's
 			// own look.
@@ -681,7 +681,7 @@ public class Parameters : MonoBehaviour
 			GameObject PartTexture = GameObject.Find("PartTexture");
 			foreach(Transform child in PartTexture.transform)
 			{
-				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
+				child.GetComponent<NewMaterial>().Part(gameObject.name);
 			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "eggplant");
@@ -691,7 +691,7 @@ public class Parameters : MonoBehaviour
 			GameObject PartTexture = GameObject.Find("PartTexture");
 			foreach(Transform child in PartTexture.transform)
 			{
-				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
+				child.GetComponent<NewMaterial>().Part(gameObject.name);
 			}
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "bark1");
 			partSize.GetComponent<ManageGUI>().SendMessage("TurnOffOn", "AllOn");
@@ -707,7 +707,7 @@ public class Parameters : MonoBehaviour
 			GameObject PartTexture = GameObject.Find("PartTexture");
 			foreach(Transform child in PartTexture.transform)
 			{
-				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
+				child.GetComponent<NewMaterial>().Part(gameObject.name);
 			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "capsule");
@@ -717,7 +717,7 @@ public class Parameters : MonoBehaviour
 			GameObject PartTexture = GameObject.Find("PartTexture");
 			foreach(Transform child in PartTexture.transform)
 			{
-				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
+				child.GetComponent<NewMaterial>().Part(gameObject.name);
 			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "crystal");
@@ -727,7 +727,7 @@ public class Parameters : MonoBehaviour
 			GameObject PartTexture = GameObject.Find("PartTexture");
 			foreach(Transform child in PartTexture.transform)
 			{
-				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
+				child.GetComponent<NewMaterial>().Part(gameObject.name);
 			}
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "spikes");
 			partSize.GetComponent<ManageGUI>().SendMessage("TurnOffOn", "AllOn");
@@ -741,7 +741,7 @@ public class Parameters : MonoBehaviour
 			GameObject PartTexture = GameObject.Find("PartTexture");
 			foreach(Transform child in PartTexture.transform)
 			{
-				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
+				child.GetComponent<NewMaterial>().Part(gameObject.name);
 			}
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "nortree");
 			partSize.GetComponent<ManageGUI>().SendMessage("TurnOffOn", "AllOn");
@@ -759,7 +759,7 @@ public class Parameters : MonoBehaviour
 			GameObject PartTexture = GameObject.Find("PartTexture");
 			foreach(Transform child in PartTexture.transform)
 			{
-				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
+				child.GetComponent<NewMaterial>().Part(gameObject.name);
 			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "desert");
@@ -769,7 +769,7 @@ public class Parameters : MonoBehaviour
 			GameObject PartTexture = GameObject.Find("PartTexture");
 			foreach(Transform child in PartTexture.transform)
 			{
-				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
+				child.GetComponent<NewMaterial>().Part(gameObject.name);
 			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "brom");
@@ -779,7 +779,7 @@ public class Parameters : MonoBehaviour
 			GameObject PartTexture = GameObject.Find("PartTexture");
 			foreach(Transform child in PartTexture.transform)
 			{
-				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
+				child.GetComponent<NewMaterial>().Part(gameObject.name);
 			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "melon");
@@ -789,7 +789,7 @@ public class Parameters : MonoBehaviour
 			GameObject PartTexture = GameObject.Find("PartTexture");
 			foreach(Transform child in PartTexture.transform)
 			{
-				child.GetComponent<NewMaterial>().Part(gameObject.name.ToString());
+				child.GetComponent<NewMaterial>().Part(gameObject.name);
 			}
 			GameObject.Find("PartSize").GetComponent<ManageGUI>().SendMessage("TurnOffOn", "SkinOnly");
 			GameObject.Find("Mat1").GetComponent<NewMaterial>().SendMessage("BasicMaterial", "mystery");
