@@ -32,11 +32,7 @@ public class BuildPlant : MonoBehaviour
 			HighlightArray = new GameObject[5];
 			for(int i=0;i<5;++i)
 			{
-		    	string b = "T"; 
-				string c = "Highlight";
-				b += (i + 1).ToString();
-				string a = b + c;
-				HighlightArray[i]=GameObject.Find (a);
+				HighlightArray[i]=GameObject.Find ("T" + (i + 1).ToString() + "Highlight");
 			}
 		}
 		
@@ -45,11 +41,7 @@ public class BuildPlant : MonoBehaviour
 			HighlightArray = new GameObject[7];
 			for(int i=0;i<7;++i)
 			{
-		    	string b = "S"; 
-				string c = "Highlight";
-				b += (i + 1).ToString();
-				string a = b + c;
-				HighlightArray[i]=GameObject.Find (a);
+				HighlightArray[i]=GameObject.Find ("S" + (i + 1).ToString() + "Highlight");
 			}
 		}
 		
@@ -58,11 +50,7 @@ public class BuildPlant : MonoBehaviour
 			HighlightArray = new GameObject[6];
 			for(int i=0;i<6;++i)
 			{
-		    	string b = "TU"; 
-				string c = "Highlight";
-				b += (i + 1).ToString();
-				string a = b + c;
-				HighlightArray[i]=GameObject.Find (a);
+				HighlightArray[i]=GameObject.Find ("TU" + (i + 1).ToString() + "Highlight");
 			}
 		}
 		
@@ -71,11 +59,7 @@ public class BuildPlant : MonoBehaviour
 			HighlightArray = new GameObject[5];
 			for(int i=0;i<5;++i)
 			{
-		    	string b = "TE"; 
-				string c = "Highlight";
-				b += (i + 1).ToString();
-				string a = b + c;
-				HighlightArray[i]=GameObject.Find (a);
+				HighlightArray[i]=GameObject.Find ("TE" + (i + 1).ToString() + "Highlight");
 			}
 		}
 		
@@ -84,11 +68,7 @@ public class BuildPlant : MonoBehaviour
 			HighlightArray = new GameObject[5];
 			for(int i=0;i<5;++i)
 			{
-		    	string b = "C"; 
-				string c = "Highlight";
-				b += (i + 1).ToString();
-				string a = b + c;
-				HighlightArray[i]=GameObject.Find (a);
+				HighlightArray[i]=GameObject.Find ("C" + (i + 1).ToString() + "Highlight");
 			}
 		}
 		
@@ -97,11 +77,7 @@ public class BuildPlant : MonoBehaviour
 			HighlightArray = new GameObject[7];
 			for(int i=0;i<7;++i)
 			{
-		    	string b = "BT"; 
-				string c = "Highlight";
-				b += (i + 1).ToString();
-				string a = b + c;
-				HighlightArray[i]=GameObject.Find (a);
+				HighlightArray[i]=GameObject.Find ("BT" + (i + 1).ToString() + "Highlight");
 			}
 		}
 		

@@ -78,9 +78,7 @@ public class ClearHighlighting : UnityEngine.MonoBehaviour
                 highlighters[2] = Highlight3;
                 highlighters[3] = Highlight4;
                 highlighters[4] = Highlight5;
-                // The bound 1 + 4 is 5 and must match the array length; a larger bound runs past
-                // the array.
-                for (int cntr = 0; cntr < 1 + 4; cntr++)
+                for (int cntr = 0; cntr < highlighters.Length; cntr++)
                 {
                     // Every named highlight must exist and be active in the scene, since a null
                     // entry throws here and stops the rest of the reset.
@@ -105,8 +103,7 @@ public class ClearHighlighting : UnityEngine.MonoBehaviour
                 highlighters[4] = Highlight5;
                 highlighters[5] = Highlight6;
                 highlighters[6] = Highlight7;
-                // 1 + 6 is 7, matching the seven sphere highlights.
-                for (int cntr = 0; cntr < 1 + 6; cntr++)
+                for (int cntr = 0; cntr < highlighters.Length; cntr++)
                 {
                     highlighters[cntr].renderer.enabled = false;
                 }
@@ -127,8 +124,7 @@ public class ClearHighlighting : UnityEngine.MonoBehaviour
                 highlighters[3] = Highlight4;
                 highlighters[4] = Highlight5;
                 highlighters[5] = Highlight6;
-                // 1 + 5 is 6, matching the six tube highlights.
-                for (int cntr = 0; cntr < 1 + 5; cntr++)
+                for (int cntr = 0; cntr < highlighters.Length; cntr++)
                 {
                     highlighters[cntr].renderer.enabled = false;
                 }
@@ -147,7 +143,7 @@ public class ClearHighlighting : UnityEngine.MonoBehaviour
                 highlighters[2] = Highlight3;
                 highlighters[3] = Highlight4;
                 highlighters[4] = Highlight5;
-                for (int cntr = 0; cntr < 1 + 4; cntr++)
+                for (int cntr = 0; cntr < highlighters.Length; cntr++)
                 {
                     highlighters[cntr].renderer.enabled = false;
                 }
@@ -166,7 +162,7 @@ public class ClearHighlighting : UnityEngine.MonoBehaviour
                 highlighters[2] = Highlight3;
                 highlighters[3] = Highlight4;
                 highlighters[4] = Highlight5;
-                for (int cntr = 0; cntr < 1 + 4; cntr++)
+                for (int cntr = 0; cntr < highlighters.Length; cntr++)
                 {
                     highlighters[cntr].renderer.enabled = false;
                 }
@@ -189,8 +185,7 @@ public class ClearHighlighting : UnityEngine.MonoBehaviour
                 highlighters[4] = Highlight5;
                 highlighters[5] = Highlight6;
                 highlighters[6] = Highlight7;
-                // 1 + 6 is 7, matching the seven bigtrunk highlights.
-                for (int cntr = 0; cntr < 1 + 6; cntr++)
+                for (int cntr = 0; cntr < highlighters.Length; cntr++)
                 {
                     highlighters[cntr].renderer.enabled = false;
                 }
