@@ -102,11 +102,11 @@ public class CCOnOff : MonoBehaviour {
 	/// A true argument shows MenuItems[0], the image Start uses when CCOn is set. A false argument
 	/// shows MenuItems[1].
 	/// </summary>
-	public void changeCCTexture(bool off) {
-		if (off) {
+	public void changeCCTexture(bool on) {
+		if (on) {
 			guiTexture.texture = MenuItems[0];
 		}
-		else if (off == false){
+		else if (on == false){
 			guiTexture.texture = MenuItems[1];
 		}
 		

@@ -8,8 +8,8 @@ public class Fader : MonoBehaviour {
 	void Start () {
 		// Centres a full-screen inset on the object. For example, at 1920x1080 this gives (-960,
 		// -540, 1920, 1080).
-		Rect newTexture = new Rect(-Screen.width * 0.5f, -Screen.height * 0.5f, Screen.width, Screen.height);
-		guiTexture.pixelInset = newTexture;
+		Rect inset = new Rect(-Screen.width * 0.5f, -Screen.height * 0.5f, Screen.width, Screen.height);
+		guiTexture.pixelInset = inset;
 	} // end method Start
 
 		private void LoadAnim() {

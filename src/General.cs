@@ -176,7 +176,7 @@ public class General : MonoBehaviour
 	
 	//Hints
 	public GameObject hints; // Script for HintList
-	string temp;
+	string savedPlatform;
 	
 	//To make sure the items get destroyed only once
 	public static bool matchboxDone; // Item added to the journal
@@ -304,16 +304,16 @@ public class General : MonoBehaviour
 		// enabled, and HomeBaseRaycast first gets GameResumed with the platform name.
 		if(PlayerPrefs.HasKey("Platform"))
 		{
-			temp = PlayerPrefs.GetString("Platform");
+			savedPlatform = PlayerPrefs.GetString("Platform");
 			
-			if(temp == "PlatformMod1")
+			if(savedPlatform == "PlatformMod1")
 			{
 				roommod1.SetActive(true);
 				roommod2.SetActive(false);
 				roommod3.SetActive(false);
 				roommod4.SetActive(false);
 				
-				GameObject.Find("MainCamera").GetComponent<HomeBaseRaycast>().SendMessage("GameResumed", temp);
+				GameObject.Find("MainCamera").GetComponent<HomeBaseRaycast>().SendMessage("GameResumed", savedPlatform);
 				GameObject.Find("MainCamera").GetComponent<HomeBaseRaycast>().enabled = false;
 				GameObject.Find("MainCamera").GetComponent<Mod1Raycast>().enabled = true;
 				
@@ -323,24 +323,24 @@ public class General : MonoBehaviour
 				homebaseroom2.SetActive(true);
 				homebaseroom3.SetActive(false);
 				
-				music.GetComponent<Music>().NewMusic(temp);
+				music.GetComponent<Music>().NewMusic(savedPlatform);
 				
 				StartCoroutine("WaitTillLoad");
 				StartCoroutine("WaitTillLoad3", 3);
-				teleport.currentPlatform = temp;
+				teleport.currentPlatform = savedPlatform;
 				questioncount.SetActive(true);
 				
 				rat1.StartCoroutine("StartRat");
 				rat2.StartCoroutine("StartRat");
 			}
-			else if(temp == "PlatformMod2")
+			else if(savedPlatform == "PlatformMod2")
 			{
 				roommod1.SetActive(false);
 				roommod2.SetActive(true);
 				roommod3.SetActive(false);
 				roommod4.SetActive(false);
 				
-				GameObject.Find("MainCamera").GetComponent<HomeBaseRaycast>().SendMessage("GameResumed", temp);
+				GameObject.Find("MainCamera").GetComponent<HomeBaseRaycast>().SendMessage("GameResumed", savedPlatform);
 				GameObject.Find("MainCamera").GetComponent<HomeBaseRaycast>().enabled = false;
 				GameObject.Find("MainCamera").GetComponent<Mod2Raycast>().enabled = true;
 				
@@ -348,10 +348,10 @@ public class General : MonoBehaviour
 				homebaseroom2.SetActive(true);
 				homebaseroom3.SetActive(false);
 				
-				music.GetComponent<Music>().NewMusic(temp);
+				music.GetComponent<Music>().NewMusic(savedPlatform);
 				StartCoroutine("WaitTillLoad");
 				StartCoroutine("WaitTillLoad3", 3);
-				teleport.currentPlatform = temp;
+				teleport.currentPlatform = savedPlatform;
 				
 				// Mod2 relights its fire and smoke only when the fire trigger was saved.
 				if(PlayerPrefs.HasKey("Firetriggered"))
@@ -364,14 +364,14 @@ public class General : MonoBehaviour
 				Spider1.StartCoroutine("StartSpider");
 				Spider2.StartCoroutine("StartSpider");
 			}
-			else if(temp == "PlatformMod3")
+			else if(savedPlatform == "PlatformMod3")
 			{
 				roommod1.SetActive(false);
 				roommod2.SetActive(false);
 				roommod3.SetActive(true);
 				roommod4.SetActive(false);
 				
-				GameObject.Find("MainCamera").GetComponent<HomeBaseRaycast>().SendMessage("GameResumed", temp);
+				GameObject.Find("MainCamera").GetComponent<HomeBaseRaycast>().SendMessage("GameResumed", savedPlatform);
 				GameObject.Find("MainCamera").GetComponent<HomeBaseRaycast>().enabled = false;
 				GameObject.Find("MainCamera").GetComponent<Mod3Raycast>().enabled = true;
 				
@@ -379,23 +379,23 @@ public class General : MonoBehaviour
 				homebaseroom2.SetActive(true);
 				homebaseroom3.SetActive(false);
 				
-				music.GetComponent<Music>().NewMusic(temp);
+				music.GetComponent<Music>().NewMusic(savedPlatform);
 				StartCoroutine("WaitTillLoad");
 				StartCoroutine("WaitTillLoad3", 3);
-				teleport.currentPlatform = temp;
+				teleport.currentPlatform = savedPlatform;
 				
 				questioncount.SetActive(true);
 				
 				bat.StartCoroutine("StartBat");
 			}
-			else if(temp == "PlatformMod4")
+			else if(savedPlatform == "PlatformMod4")
 			{
 				roommod1.SetActive(false);
 				roommod2.SetActive(false);
 				roommod3.SetActive(false);
 				roommod4.SetActive(true);
 				
-				GameObject.Find("MainCamera").GetComponent<HomeBaseRaycast>().SendMessage("GameResumed", temp);
+				GameObject.Find("MainCamera").GetComponent<HomeBaseRaycast>().SendMessage("GameResumed", savedPlatform);
 				GameObject.Find("MainCamera").GetComponent<HomeBaseRaycast>().enabled = false;
 				GameObject.Find("MainCamera").GetComponent<Mod4Raycast>().enabled = true;
 				
@@ -403,17 +403,17 @@ public class General : MonoBehaviour
 				homebaseroom2.SetActive(true);
 				homebaseroom3.SetActive(false);
 				
-				music.GetComponent<Music>().NewMusic(temp);
+				music.GetComponent<Music>().NewMusic(savedPlatform);
 				StartCoroutine("WaitTillLoad");
 				StartCoroutine("WaitTillLoad3", 3);
-				teleport.currentPlatform = temp;
+				teleport.currentPlatform = savedPlatform;
 				
 				questioncount.SetActive(true);
 				
 				startbuzzing.StartCoroutine("Buzz");
 				
 			}
-			else if(temp == "PlatformHome")
+			else if(savedPlatform == "PlatformHome")
 			{
 				homebaseroom1.SetActive(true);
 				homebaseroom2.SetActive(true);
@@ -424,9 +424,9 @@ public class General : MonoBehaviour
 				roommod3.SetActive(false);
 				roommod4.SetActive(false);
 				
-				music.GetComponent<Music>().NewMusic(temp);
+				music.GetComponent<Music>().NewMusic(savedPlatform);
 				
-				teleport.currentPlatform = temp;
+				teleport.currentPlatform = savedPlatform;
 				questioncount.SetActive(false);
 			}
 		}
@@ -567,10 +567,10 @@ public class General : MonoBehaviour
 	
 	IEnumerator WaitTillLoad()
 	{	
-		// Waits one frame, not until loading ends. It reads the shared field temp, so the saved
-		// platform name must still be in temp when this resumes.
+		// Waits one frame, not until loading ends. It reads the shared field savedPlatform, so the
+		// saved platform name must still be in it when this resumes.
 		yield return !Application.isLoadingLevel;
-		hints.GetComponent<HintList>().GetHints(temp);
+		hints.GetComponent<HintList>().GetHints(savedPlatform);
 	}
 	IEnumerator WaitTillLoad3(int seconds)
 	{

@@ -95,9 +95,9 @@ public class Loading : MonoBehaviour {
 			// to TE5, curve C1 to C5, big trunk BT1 to BT7.
 			for(int i = 1; i < 6; i++)
 			{
-				string tempStore = "T";
-				tempStore = tempStore + i.ToString();
-				AddParts(tempStore);
+				string slot = "T";
+				slot = slot + i.ToString();
+				AddParts(slot);
 			}
 			// Colliders on the rebuilt plant are turned off except the main one, so the plant is
 			// clicked as a whole.
@@ -113,9 +113,9 @@ public class Loading : MonoBehaviour {
 			GameObject.Find("Garden2").GetComponent<Clone>().Reconstitute();	
 			for(int i = 1; i < 8; i++)
 			{
-				string tempStore = "S";
-				tempStore = tempStore + i.ToString();
-				AddParts(tempStore);
+				string slot = "S";
+				slot = slot + i.ToString();
+				AddParts(slot);
 			}
 			GameObject.Find("Garden2").GetComponent<Clone>().disableColliders();
 			GameObject.Find("Garden2").GetComponent<Clone>().enableMainCollider();
@@ -127,9 +127,9 @@ public class Loading : MonoBehaviour {
 			GameObject.Find("Garden3").GetComponent<Clone>().Reconstitute();		
 			for(int i = 1; i < 7; i++)
 			{
-				string tempStore = "TU";
-				tempStore = tempStore + i.ToString();
-				AddParts(tempStore);
+				string slot = "TU";
+				slot = slot + i.ToString();
+				AddParts(slot);
 			}
 			GameObject.Find("Garden3").GetComponent<Clone>().disableColliders();
 			GameObject.Find("Garden3").GetComponent<Clone>().enableMainCollider();
@@ -141,9 +141,9 @@ public class Loading : MonoBehaviour {
 			GameObject.Find("Garden4").GetComponent<Clone>().Reconstitute();
 			for(int i = 1; i < 6; i++)
 			{
-				string tempStore = "TE";
-				tempStore = tempStore + i.ToString();
-				AddParts(tempStore);
+				string slot = "TE";
+				slot = slot + i.ToString();
+				AddParts(slot);
 			}
 			GameObject.Find("Garden4").GetComponent<Clone>().disableColliders();
 			GameObject.Find("Garden4").GetComponent<Clone>().enableMainCollider();
@@ -155,9 +155,9 @@ public class Loading : MonoBehaviour {
 			GameObject.Find("Garden5").GetComponent<Clone>().Reconstitute();
 			for(int i = 1; i < 6; i++)
 			{
-				string tempStore = "C";
-				tempStore = tempStore + i.ToString();
-				AddParts(tempStore);
+				string slot = "C";
+				slot = slot + i.ToString();
+				AddParts(slot);
 			}
 			GameObject.Find("Garden5").GetComponent<Clone>().disableColliders();
 			GameObject.Find("Garden5").GetComponent<Clone>().enableMainCollider();
@@ -169,9 +169,9 @@ public class Loading : MonoBehaviour {
 			GameObject.Find("Garden6").GetComponent<Clone>().Reconstitute();	
 			for(int i = 1; i < 8; i++)
 			{
-				string tempStore = "BT";
-				tempStore = tempStore + i.ToString();
-				AddParts(tempStore);
+				string slot = "BT";
+				slot = slot + i.ToString();
+				AddParts(slot);
 			}
 			GameObject.Find("Garden6").GetComponent<Clone>().disableColliders();
 			GameObject.Find("Garden6").GetComponent<Clone>().enableMainCollider();
@@ -190,9 +190,9 @@ public class Loading : MonoBehaviour {
 			if(plantskel == "TreeHolder"){
 				for(int i = 1; i < 6; i++)
 				{
-					string tempStore = "T";
-					tempStore = tempStore + i.ToString();
-					AddParts(tempStore);
+					string slot = "T";
+					slot = slot + i.ToString();
+					AddParts(slot);
 				}
 				GameObject.Find("PlantPlatform").GetComponent<GetSkeleton>().disableColliders();
 				GameObject.Find("PlantPlatform").GetComponent<GetSkeleton>().enableMainCollider();
@@ -203,9 +203,9 @@ public class Loading : MonoBehaviour {
 			if(plantskel == "SphereHolder"){
 				for(int i = 1; i < 8; i++)
 				{
-					string tempStore = "S";
-					tempStore = tempStore + i.ToString();
-					AddParts(tempStore);
+					string slot = "S";
+					slot = slot + i.ToString();
+					AddParts(slot);
 				}
 				GameObject.Find("PlantPlatform").GetComponent<GetSkeleton>().disableColliders();
 				GameObject.Find("PlantPlatform").GetComponent<GetSkeleton>().enableMainCollider();
@@ -215,9 +215,9 @@ public class Loading : MonoBehaviour {
 			}
 			if(plantskel == "TubeHolder"){
 				for(int i = 1; i < 7; i++){
-					string tempStore = "TU";
-					tempStore = tempStore + i.ToString();
-					AddParts(tempStore);
+					string slot = "TU";
+					slot = slot + i.ToString();
+					AddParts(slot);
 				}
 				GameObject.Find("PlantPlatform").GetComponent<GetSkeleton>().disableColliders();
 				GameObject.Find("PlantPlatform").GetComponent<GetSkeleton>().enableMainCollider();
@@ -228,9 +228,9 @@ public class Loading : MonoBehaviour {
 			if(plantskel == "TeethHolder"){
 				for(int i = 1; i < 6; i++)
 				{
-					string tempStore = "TE";
-					tempStore = tempStore + i.ToString();
-					AddParts(tempStore);
+					string slot = "TE";
+					slot = slot + i.ToString();
+					AddParts(slot);
 				}
 				GameObject.Find("PlantPlatform").GetComponent<GetSkeleton>().disableColliders();
 				GameObject.Find("PlantPlatform").GetComponent<GetSkeleton>().enableMainCollider();
@@ -241,9 +241,9 @@ public class Loading : MonoBehaviour {
 			if(plantskel == "CurveHolder"){
 				for(int i = 1; i < 6; i++)
 				{
-					string tempStore = "C";
-					tempStore = tempStore + i.ToString();
-					AddParts(tempStore);
+					string slot = "C";
+					slot = slot + i.ToString();
+					AddParts(slot);
 				}
 				GameObject.Find("PlantPlatform").GetComponent<GetSkeleton>().disableColliders();
 				GameObject.Find("PlantPlatform").GetComponent<GetSkeleton>().enableMainCollider();
@@ -254,9 +254,9 @@ public class Loading : MonoBehaviour {
 			if(plantskel == "BigTrunkHolder"){
 				for(int i = 1; i < 8; i++)
 				{
-					string tempStore = "BT";
-					tempStore = tempStore + i.ToString();
-					AddParts(tempStore);
+					string slot = "BT";
+					slot = slot + i.ToString();
+					AddParts(slot);
 				}
 				GameObject.Find("PlantPlatform").GetComponent<GetSkeleton>().disableColliders();
 				GameObject.Find("PlantPlatform").GetComponent<GetSkeleton>().enableMainCollider();
@@ -271,51 +271,51 @@ public class Loading : MonoBehaviour {
 	/// Restores one slot: the saved part type is set as the global choice on PickOne and then
 	/// Reconstitute is sent to the slot object.
 	/// </summary>
-	void AddParts (string temp){
+	void AddParts (string slot){
 		// Slots without a saved key, or with an unlisted type name, are left empty.
-		if(PlayerPrefs.HasKey(temp)){
-				string tempPart = PlayerPrefs.GetString(temp);
+		if(PlayerPrefs.HasKey(slot)){
+				string partType = PlayerPrefs.GetString(slot);
 				
-				if(tempPart == "Palm"){
+				if(partType == "Palm"){
 						//Set the PickOne script to that type, and then Reconstitute it on the part
 						PickOne.WhichOne = "Palm";
-						GameObject.Find(temp).SendMessage("Reconstitute");
-				} else if(tempPart == "Flower"){
+						GameObject.Find(slot).SendMessage("Reconstitute");
+				} else if(partType == "Flower"){
 						PickOne.WhichOne = "Flower";
-						GameObject.Find(temp).SendMessage("Reconstitute");
-				} else if(tempPart == "Eggplant"){
+						GameObject.Find(slot).SendMessage("Reconstitute");
+				} else if(partType == "Eggplant"){
 						PickOne.WhichOne = "Eggplant";
-						GameObject.Find(temp).SendMessage("Reconstitute");
-				} else if(tempPart == "StemWithKnobs"){
+						GameObject.Find(slot).SendMessage("Reconstitute");
+				} else if(partType == "StemWithKnobs"){
 						PickOne.WhichOne = "StemWithKnobs";
-						GameObject.Find(temp).SendMessage("Reconstitute");
-				} else if(tempPart == "Capsule"){
+						GameObject.Find(slot).SendMessage("Reconstitute");
+				} else if(partType == "Capsule"){
 						PickOne.WhichOne = "Capsule";
-						GameObject.Find(temp).SendMessage("Reconstitute");
-				} else if(tempPart == "Crystal"){
+						GameObject.Find(slot).SendMessage("Reconstitute");
+				} else if(partType == "Crystal"){
 						PickOne.WhichOne = "Crystal";
-						GameObject.Find(temp).SendMessage("Reconstitute");
-				} else if(tempPart == "Spikes"){
+						GameObject.Find(slot).SendMessage("Reconstitute");
+				} else if(partType == "Spikes"){
 						PickOne.WhichOne = "Spikes";
-						GameObject.Find(temp).SendMessage("Reconstitute");
-				} else if(tempPart == "Nortree"){
+						GameObject.Find(slot).SendMessage("Reconstitute");
+				} else if(partType == "Nortree"){
 						PickOne.WhichOne = "Nortree";
-						GameObject.Find(temp).SendMessage("Reconstitute");
-				} else if(tempPart == "Fern"){
+						GameObject.Find(slot).SendMessage("Reconstitute");
+				} else if(partType == "Fern"){
 						PickOne.WhichOne = "Fern";
-						GameObject.Find(temp).SendMessage("Reconstitute");
-				} else if(tempPart == "Desert"){
+						GameObject.Find(slot).SendMessage("Reconstitute");
+				} else if(partType == "Desert"){
 						PickOne.WhichOne = "Desert";
-						GameObject.Find(temp).SendMessage("Reconstitute");
-				} else if(tempPart == "Brom"){
+						GameObject.Find(slot).SendMessage("Reconstitute");
+				} else if(partType == "Brom"){
 						PickOne.WhichOne = "Brom";
-						GameObject.Find(temp).SendMessage("Reconstitute");
-				} else if(tempPart == "Melon"){
+						GameObject.Find(slot).SendMessage("Reconstitute");
+				} else if(partType == "Melon"){
 						PickOne.WhichOne = "Melon";
-						GameObject.Find(temp).SendMessage("Reconstitute");
-				} else if(tempPart == "Mystery"){
+						GameObject.Find(slot).SendMessage("Reconstitute");
+				} else if(partType == "Mystery"){
 						PickOne.WhichOne = "Mystery";
-						GameObject.Find(temp).SendMessage("Reconstitute");
+						GameObject.Find(slot).SendMessage("Reconstitute");
 				}
 		}
 	}

@@ -191,8 +191,8 @@ public class Mod1QandAScript : MonoBehaviour {
 					child.gameObject.layer = 8;
 				}
 				
-				foreach ( Transform child0 in questioncount.GetComponentsInChildren<Transform>(true) ) {
-					child0.gameObject.layer = 8;
+				foreach ( Transform child in questioncount.GetComponentsInChildren<Transform>(true) ) {
+					child.gameObject.layer = 8;
 				}
 			}
 		}

@@ -101,10 +101,10 @@ public class Mod2Raycast : MonoBehaviour {
 		// The counter text and its object appear only once a count has been saved. Before that the
 		// text stays as the scene left it.
 		if (PlayerPrefs.HasKey("Mod2QCount")){
-			int Yeah = PlayerPrefs.GetInt("Mod2QCount");
-			questioncount.GetComponent<GUIText>().text = (Yeah.ToString() + " of 10 questions answered in this module");
+			int qcount = PlayerPrefs.GetInt("Mod2QCount");
+			questioncount.GetComponent<GUIText>().text = (qcount.ToString() + " of 10 questions answered in this module");
 			questioncount.SetActive(true);
-			mod2QandA.Mod2qcount = Yeah;
+			mod2QandA.Mod2qcount = qcount;
 		}
 	}
 	

@@ -103,16 +103,16 @@ public class Mod4QandAScript : MonoBehaviour
 	
 	void Start ()
 	{
-	TextAsset binData = (TextAsset)Resources.Load("PlantQuestionsMod4.1", typeof(TextAsset));
-	reader = new StringReader(binData.text);
+	TextAsset textFile = (TextAsset)Resources.Load("PlantQuestionsMod4.1", typeof(TextAsset));
+	reader = new StringReader(textFile.text);
 	
 	int j = 0;
-	string speech;
-			while((speech = reader.ReadLine()) != null)
+	string line;
+			while((line = reader.ReadLine()) != null)
 			{
 				// Each line is one asterisk-delimited record in the layout given at the top of the
 				// file. Line order decides which object gets which question.
-				alltext[j] = speech;
+				alltext[j] = line;
 				j++;
 			}
 			reader.Close ();

@@ -143,13 +143,13 @@ public class Pocket : MonoBehaviour {
 			journalShow.GetComponent<tk2dSprite> ().scale = new Vector3 (0.62f, 0.62f, 1f);
 			journalShow.transform.localEulerAngles = new Vector3 (0.0f, 0.0f, 0.0f);
 			Items.GetComponent<GUIText> ().text = "Score card";
-			Transform send = journalShow.transform.GetChild(0);
-			send.GetComponent<tk2dTextMesh>().text = "Total points: "+ myscore.TotalPoints +
+			Transform scoreCardText = journalShow.transform.GetChild(0);
+			scoreCardText.GetComponent<tk2dTextMesh>().text = "Total points: "+ myscore.TotalPoints +
 				"\nAvailable points: " + myscore.AvailablePoints + 
 					"\n \nAnswered questions: " + myscore.AnsweredQuestions + 
 				   	"\nCorrect:"+ myscore.Percentage() + "%";
 
-			send.renderer.enabled = true;
+			scoreCardText.renderer.enabled = true;
 			Instructions.GetComponent<GUIText> ().text = string.Empty;
 		}
 	}

@@ -148,11 +148,10 @@ public class Score
 	{
 		if(answeredQuestions != 0)
 		{
-			float temp1 = answeredQuestions;
-			float temp2 = correctQuestions;
-			float x = (temp2 / temp1) * 100;
-			int percentage = (int)x;
-			return percentage;
+			float answered = answeredQuestions;
+			float correct = correctQuestions;
+			float percent = (correct / answered) * 100;
+			return (int)percent;
 		}
 		
 		else

@@ -161,10 +161,10 @@ public class teleport : MonoBehaviour {
 				questioncount.SetActive(true);
 				// Restores the saved answered count into the Q&A script so progress resumes.
 				if (PlayerPrefs.HasKey("Mod1QCount")){
-					int i = PlayerPrefs.GetInt("Mod1QCount");
-					questioncount.GetComponent<GUIText>().text = i.ToString() + " of 10 questions answered in this module";
+					int qcount = PlayerPrefs.GetInt("Mod1QCount");
+					questioncount.GetComponent<GUIText>().text = qcount.ToString() + " of 10 questions answered in this module";
 					questioncount.SetActive(true);
-					mod1QandA.Mod1qcount = i;
+					mod1QandA.Mod1qcount = qcount;
 				}
 				else{
 					questioncount.GetComponent<GUIText>().text = "0 of 10 questions answered in this module";
@@ -204,10 +204,10 @@ public class teleport : MonoBehaviour {
 					smokeMod2.Play();
 				}
 				if (PlayerPrefs.HasKey("Mod2QCount")){
-					int j = PlayerPrefs.GetInt("Mod2QCount");
-					questioncount.GetComponent<GUIText>().text = j.ToString() + " of 10 questions answered in this module";
+					int qcount = PlayerPrefs.GetInt("Mod2QCount");
+					questioncount.GetComponent<GUIText>().text = qcount.ToString() + " of 10 questions answered in this module";
 					questioncount.SetActive(true);
-					mod2QandA.Mod2qcount = j;
+					mod2QandA.Mod2qcount = qcount;
 				}
 				else{
 					questioncount.GetComponent<GUIText>().text = "0 of 10 questions answered in this module";
@@ -246,10 +246,10 @@ public class teleport : MonoBehaviour {
 				motor.movement.maxSidewaysSpeed = SpeedConstants.finalValue;
 				questioncount.SetActive(true);
 				if (PlayerPrefs.HasKey("Mod3QCount")){
-					int k = PlayerPrefs.GetInt("Mod3QCount");
-					questioncount.GetComponent<GUIText>().text = k.ToString() + " of 10 questions answered in this module";
+					int qcount = PlayerPrefs.GetInt("Mod3QCount");
+					questioncount.GetComponent<GUIText>().text = qcount.ToString() + " of 10 questions answered in this module";
 					questioncount.SetActive(true);
-					mod3QandA.Mod3qcount = k;
+					mod3QandA.Mod3qcount = qcount;
 				}
 				else{
 					questioncount.GetComponent<GUIText>().text = "0 of 10 questions answered in this module";
@@ -279,10 +279,10 @@ public class teleport : MonoBehaviour {
 				hintpageimage.GetComponent<tk2dSprite>().SetSprite(2);
 				questioncount.SetActive(true);
 				if (PlayerPrefs.HasKey("Mod4QCount")){
-					int l = PlayerPrefs.GetInt("Mod4QCount");
-					questioncount.GetComponent<GUIText>().text = l.ToString() + " of 10 questions answered in this module";
+					int qcount = PlayerPrefs.GetInt("Mod4QCount");
+					questioncount.GetComponent<GUIText>().text = qcount.ToString() + " of 10 questions answered in this module";
 					questioncount.SetActive(true);
-					mod4QandA.Mod4qcount = l;
+					mod4QandA.Mod4qcount = qcount;
 				}
 				else{
 					questioncount.GetComponent<GUIText>().text = "0 of 10 questions answered in this module";
