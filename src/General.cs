@@ -883,8 +883,8 @@ public class General : MonoBehaviour
 				
 				if(HintCamera.camera.enabled)
 				{
-					// Depth 3 draws the journal over the hint camera. Line 881 resets it to 1 when
-					// the journal closes.
+					// Depth 3 draws the journal over the hint camera. The branch that closes the
+					// journal resets it to 1.
 					journalcamera.depth = 3;
 				}
 				
